@@ -613,7 +613,7 @@ namespace VelneRa
                     switch (Settings.Comm.Protocol) {
                     case Header.PRC._MEW:
                         checked {
-                            if (Operators.CompareString(Strings.Mid(Settings.SendDT.rxbff, Settings.SendDT.rxpo - 2, 2), Header.Mkchecksum2(Settings.SendDT.rxbff.Substring(1, Settings.SendDT.rxpo - 4)), false) == 0) {
+                            if (Operators.CompareString(Strings.Mid(Settings.SendDT.rxbff, Settings.SendDT.rxpo - 2, 2), Header.Mkchecksum2(Settings.SendDT.rxbff.Substring(0, Settings.SendDT.rxpo - 3)), false) == 0) {
                                 result = Settings.SendDT.rxbff;
                             } else {
                                 result = "\u001B";
@@ -1162,10 +1162,10 @@ namespace VelneRa
                         } else {
                             checked {
                                 width = 4;
-                                length = Strings.Len(StrRecv);
+                                length = Strings.Len(dataPart);
                                 offset = (n - 1) * width;
                                 if (offset + width <= length) {
-                                    result = Strings.Mid(StrRecv, 3, 2) + Strings.Mid(StrRecv, 1, 2);
+                                    result = Strings.Mid(dataPart, 1 + offset + 2, 2) + Strings.Mid(dataPart, 1 + offset, 2);
                                 }
                             }
                         }
