@@ -81,6 +81,15 @@ public partial class TalvilioProSIF : UserControl
         ViewModel.UpdateRegisterSystem(true);
     }
 
+    private void TreeView_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+    {
+        // Selecting a module makes it the one the tabs show and edit.
+        if (e.NewValue != null)
+        {
+            ViewModel.SelectedItemCommand.Execute(e.NewValue);
+        }
+    }
+
     private void PLCRegisterStarNoChange(object sender, TextChangedEventArgs e)
     {
         // A new start number moves every block, so monitor, settings and system registers are all
@@ -260,6 +269,7 @@ public partial class TalvilioProSIF : UserControl
             if (!(ViewModel.ModuleSelected.InstrumentNum == ViewModel.SystemTab.InstrumentNo))
             {
                 ViewModel.SystemTab.InstrumentNo = (ushort)cmbInstrumentNo.SelectedItem;
+                ViewModel.ModuleSelected.InstrumentNum = ViewModel.SystemTab.InstrumentNo;
                 RequestChangeInstrumentNoEventArgs re = new RequestChangeInstrumentNoEventArgs();
                 re.ResultOk = true;
                 OnRequestChangeInstrumentNo(re);

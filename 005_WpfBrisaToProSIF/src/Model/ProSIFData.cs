@@ -27,6 +27,12 @@ namespace WpfBrisaToProSIF.Model
         private ItemCommonInfoSIF plcRegisterStarNo;
 
         /// <summary>
+        /// Instrument number of this module.
+        /// </summary>
+        [ObservableProperty]
+        private ushort instrumentNum;
+
+        /// <summary>
         /// 監視レジスタ位置。
         /// </summary>
         [ObservableProperty]

@@ -72,6 +72,12 @@ namespace WpfBrisaToProSIF.Model
         private ushort? setItemMax;
 
         /// <summary>
+        /// The instrument the selected module reads and writes; kept equal to its InstrumentNum.
+        /// </summary>
+        [ObservableProperty]
+        private ushort instrumentNo;
+
+        /// <summary>
         /// 本体名を取得します。
         /// </summary>
         public string HontaiName

@@ -74,6 +74,18 @@ namespace WpfBrisaToProSIF.ViewModel
         private SystemTab systemTab;
         [ObservableProperty]
         private ObservableCollection<ProSIFData> modules;
+        /// <summary>
+        /// Set when the protocol is 0: the instrument list then runs 0..94, otherwise 1..95.
+        /// </summary>
+        [ObservableProperty]
+        private bool protocolTalvilioFlg;
+        /// <summary>
+        /// While set, the view ignores instrument-combo changes (list refills, module build).
+        /// </summary>
+        [ObservableProperty]
+        private bool changeInstrumentNoCollectFlg;
+        [ObservableProperty]
+        private ObservableCollection<ushort> listInstrumentNo = new ObservableCollection<ushort>();
      
         #endregion
 
@@ -377,6 +389,10 @@ namespace WpfBrisaToProSIF.ViewModel
         private void SelectedItem(object obj)
         {
             ModuleSelected = obj as ProSIFData;
+            // The combo shows the module's own instrument; loaded quietly so no change is raised.
+            ChangeInstrumentNoCollectFlg = true;
+            SystemTab.InstrumentNo = ModuleSelected.InstrumentNum;
+            ChangeInstrumentNoCollectFlg = false;
 
             foreach (var item in Modules.Select((item, index) => (item, index)))
             {
@@ -390,6 +406,20 @@ namespace WpfBrisaToProSIF.ViewModel
                 }
             }
 
+        }
+
+        /// <summary>
+        /// Refills the instrument-number list as the view's constructor does: 0 to 94 when
+        /// ProtocolTalvilioFlg is set, otherwise 1 to 95. Both argument values refill the same way.
+        /// </summary>
+        [RelayCommand]
+        public void UpdateInstrumentNoListCmb(bool flg)
+        {
+            ListInstrumentNo.Clear();
+            for (ushort i = (ushort)(ProtocolTalvilioFlg ? 0 : 1); i <= (ProtocolTalvilioFlg ? 94 : 95); i++)
+            {
+                ListInstrumentNo.Add(i);
+            }
         }
 
         /// <summary>
@@ -714,7 +744,7 @@ namespace WpfBrisaToProSIF.ViewModel
             TenKeyDataInfor dataInfor = new TenKeyDataInfor();
 
             dataInfor.Title = Properties.Resources.SettingDisp_00;
-            dataInfor.DispMpde = EDispMode.Sign;
+            dataInfor.DispMpde = EDispMode.DEC;
             dataInfor.DecimalPoint = 0;
 
             SystemItem chgItem = (SystemItem)itemIndex;
