@@ -1,6 +1,4 @@
 using CommunityToolkit.Mvvm.ComponentModel;
-using BrisaTo.DAQDeviceDriver;
-using BrisaTo.DataBase;
 using System;
 using System.Data;
 using System.IO;

@@ -184,7 +184,7 @@ namespace ConsoleApp
         /// <returns></returns>
         public string GetEqAddr(int nNo)
         {
-            if (_task.Com.Protocol == ConfigurationData.ProtocolType._OperatorProtocol)
+            if (_task.Com.Protocol == ProtocolType._OperatorProtocol)
             {
                 // The operator protocol encodes the station as one printable char offset by 32, so
                 // station 1 becomes the byte 33. Other protocols use two lowercase hex digits, so
@@ -235,7 +235,7 @@ namespace ConsoleApp
             if(errorValue == Ecst._OK)
             {
                 _task.OCK[neqNo].ComunicationError = false;
-                _task.CommunicationErrors[neqNo].CommErrStat = ConfigurationData.CommunicationStatus._OnlineCommunicationOK;
+                _task.CommunicationErrors[neqNo].CommErrStat = CommunicationStatus._OnlineCommunicationOK;
 
                 // The word at index i belongs to the item at address+i. Results go to the
                 // per-instrument dictionary, or to the SIF dictionary for the selected module when
@@ -257,7 +257,7 @@ namespace ConsoleApp
                     {
                         sKey = Common.GetDicKeySIF(_task.SelectingModuleNo, address2);
                         uint data = (uint)API.ConvHexToInt(_task.ACSCom.GetNData(null, i + 1));
-                        _task.ItemCommon_SIFAllModule[sKey].Value = (long)data;
+                        _task.ItemCommon_SIFAllModule[sKey].Value = data;
                     }
                 }
             }
@@ -266,7 +266,7 @@ namespace ConsoleApp
             {
                 if (errorValue == Ecst._NonRespon)
                 {
-                    _task.CommunicationErrors[neqNo].CommErrStat = ConfigurationData.CommunicationStatus._OnlineCommunicationError;
+                    _task.CommunicationErrors[neqNo].CommErrStat = CommunicationStatus._OnlineCommunicationError;
                     _task.OCK[neqNo].ComunicationError = true;
                 }
                 _task.ReadError[neqNo] = true;
@@ -378,13 +378,13 @@ namespace ConsoleApp
                             {
                                 sKey = Common.GetDicKeySIF(_task.SelectingModuleNo, address2);
                                 uint data = (uint)API.ConvHexToInt(_task.ACSCom.GetNData(null, i + 1));
-                                _task.ItemCommon_SIFAllModule[sKey].Value = (long)data;
+                                _task.ItemCommon_SIFAllModule[sKey].Value = data;
                             }
                         }
 
                         // Items that belong to a group list trigger a background re-read of that
                         // whole list for this instrument after a successful write.
-                        if(_task.GetEListType(address) != TaskMgr.EListType._OneKmk)
+                        if(_task.GetEListType(address) != EListType._OneKmk)
                         {
                             Console.WriteLine("cos");
                             _task.ThreadReadStart(new List<ushort>() { (ushort)neqNo }, _task.GetItemList(_task.GetEListType(address)), true);
@@ -929,7 +929,7 @@ namespace ConsoleApp
                 switch(await task)
                 {
                     case 0:
-                        _task.CommunicationErrors[nInstrumentNo].CommErrStat = ConfigurationData.CommunicationStatus._OnlineNoCommunication; //最初からオフラインだった場合
+                        _task.CommunicationErrors[nInstrumentNo].CommErrStat = CommunicationStatus._OnlineNoCommunication; //最初からオフラインだった場合
                         break;
                     case 1:
                         if (!bdisplay) //1回しか表示しない
@@ -938,12 +938,12 @@ namespace ConsoleApp
                             bdisplay = true; //表示したからメッセージ出さなくていいよ
                         }
                         //以前オンラインだった場合
-                        _task.CommunicationErrors[nInstrumentNo].CommErrStat = ConfigurationData.CommunicationStatus._OnlineNoCommunication;
+                        _task.CommunicationErrors[nInstrumentNo].CommErrStat = CommunicationStatus._OnlineNoCommunication;
 
                         break;
                     case 2:
                         bRet = true; //いずれかが成功していればOK
-                        _task.CommunicationErrors[nInstrumentNo].CommErrStat = ConfigurationData.CommunicationStatus._OnlineCommunicationOK; //オンライン表示の機器
+                        _task.CommunicationErrors[nInstrumentNo].CommErrStat = CommunicationStatus._OnlineCommunicationOK; //オンライン表示の機器
                         if(!_task.RunItemArr.Contains(nInstrumentNo))
                         {
                             _task.RunItemArr.Add(nInstrumentNo);

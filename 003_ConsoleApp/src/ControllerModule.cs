@@ -34,4 +34,46 @@ namespace ConsoleApp
         _A = 1,
         _V = 2
     }
+    /// <summary>
+    /// Output type of an output option; _No (none) first, what Output2Type reads until GetOption runs.
+    /// </summary>
+    public enum OUTTYPE
+    {
+        _No = 0,
+        _Relay,
+        _SSR,
+        _mA420,
+        _mA020A,
+        _DC01V,
+        _DC05V,
+        _DC15V,
+        _DC010V,
+        _OpenCollector
+    }
+    public enum TRANSMISSION
+    {
+    }
+    /// <summary>
+    /// Allowed lower and upper limit and decimal places of one setting (GetRange).
+    /// </summary>
+    public struct RANGE
+    {
+        public long Upper;
+        public long Lower;
+        public ushort Digit;
+    }
+    /// <summary>
+    /// Values of the temperature unit setting; 0 is °C.
+    /// </summary>
+    public static class Temp_Unit
+    {
+        public const ushort _C = 0;
+    }
+    /// <summary>
+    /// Values of the decimal point setting; 0 is no decimal place.
+    /// </summary>
+    public static class DecimalPoint
+    {
+        public const ushort _xxxx = 0;
+    }
 }

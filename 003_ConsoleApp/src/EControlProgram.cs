@@ -86,6 +86,16 @@ namespace ConsoleApp
         _OnlineNoCommunication
     }
 
+    /// <summary>
+    /// Protocol numbers of the communication setting (Protocol_Update): 0 own protocol, 2 Modbus ASCII, 3 Modbus RTU.
+    /// </summary>
+    public static class ProtocolType
+    {
+        public const short _OperatorProtocol = 0;
+        public const short _ModbusA_Code = 2;
+        public const short _DataProtocol = 3;
+    }
+
     #endregion 列挙体
 
 }

@@ -60,6 +60,8 @@ namespace ConsoleApp
         _TransRD = 70,
         _TransHRD,
         _TransLRD,
+        _SetRD,
+        _SetToRatio,
 
 
         _InputTen = 80,

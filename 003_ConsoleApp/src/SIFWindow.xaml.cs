@@ -1,9 +1,7 @@
-using ConsoleApp.Work;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using static ConsoleApp.Work.TaskMgr;
 
 namespace ConsoleApp
 {

@@ -1,17 +1,8 @@
 using ConsoleApp.Class;
-using ConsoleApp.Constants;
-using ConsoleApp.DAC.Interface;
-using ConsoleApp.DAC.Model;
-using ConsoleApp.Extensions;
 using ConsoleApp.Form;
 using ConsoleApp.ViewModel;
 using Microsoft.VisualBasic.FileIO;
-using TalvilioCommClassLibrary;
-using TalvilioCommClassLibrary.APIMethodClass;
-using TalvilioCommNET6;
 using BrisaToDataBase;
-using BrisaToDataBase.Constants;
-using BrisaToDataBase.Dev;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -889,7 +880,7 @@ namespace ConsoleApp
             //"設定値"で固定 テンキーのタイトル
             SettingData.Title = ConsoleApp.Properties.Resources.SettingDisp_000;
             //EDispMode.Dec：データの表示モードを指定（10進） Dec：10進
-            SettingData.DispMpde = TenKeyLibrary.TenKey.EDispMode.Dec;
+            SettingData.DispMpde = TenKeyLibrary.TenKey.EDispMode.DEC_Unit32;
             //小数点桁数
             SettingData.DecimalPoint = (byte)decimalpoint;
             SettingData.Tag3 = instrument;
@@ -983,16 +974,16 @@ namespace ConsoleApp
                 // 6 keep the keypad's default mode. Types 4, 5 and any others return without
                 // opening the keypad.
                 case 0: //10進
-                    SettingData.DispMpde = EDispMode.Dec;
+                    SettingData.DispMpde = EDispMode.DEC;
                     break;
 
                 case 2:
                 case 3:
-                    SettingData.DispMpde = EDispMode.HM;
+                    SettingData.DispMpde = EDispMode.TIME;
                     break;
 
                 case 7: //10進
-                    SettingData.DispMpde = EDispMode.Dec;
+                    SettingData.DispMpde = EDispMode.DEC;
                     break;
 
                 case 1:

@@ -18,12 +18,6 @@ using Microsoft.VisualBasic;
 using System.Reflection;
 using ConsoleApp.ViewModel;
 using System.IO;
-using static ConsoleApp.ViewModel.PageViewModel;
-using ConsoleApp.ViewModel.SubWindowsViewModel;
-using BrisaToDataBase_V200;
-using static ConsoleApp.ViewModel.CommonViewModel;
-using WpfBrisaToProChart_V200;
-using WpfBrisaToProSIF_V200;
 
 namespace ConsoleApp
 {

@@ -1,10 +1,6 @@
 using ConsoleApp.ViewModel;
-using CSStyleControlLib;
 using RJCP.IO.Ports;
-using VelneRa.Model;
-using SH_CommNET60_Control.Model;
 using System.Windows.Threading;
-using System.IO.Ports;
 using System.ComponentModel.Design.Serialization;
 
 namespace ConsoleApp {

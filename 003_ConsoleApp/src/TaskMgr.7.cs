@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using static ConsoleApp.Instance;
 using ConsoleApp.ViewModel;
 
 namespace ConsoleApp
@@ -154,8 +153,8 @@ namespace ConsoleApp
                 #region 1ch/2chのみ
                 // Both single-channel modes share one list. It matches the input type list except
                 // that it adds 0024H and 009CH.
-                case EListType._CH1Only :
-                case EListType._CH2Only :
+                case EListType._CH1RD :
+                case EListType._CH2RD :
                     lstItm.AddRange(new List<ComRWInf>()
                     {
                         new() { address = "03E8H", DataNo = 0, TimeOut = 200 },

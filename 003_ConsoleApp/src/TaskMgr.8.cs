@@ -1,3 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Text;
@@ -7,13 +13,7 @@ using ConsoleApp.Form;
 using ConsoleApp.Properties;
 using ConsoleApp.ViewModel;
 using RJCP.IO.Ports;
-using Talvilio;
-using Talvilio.ACS;
-using TalvilioCommNET6;
 using BrisaToDataBase;
-using BrisaToDataBase.Communications;
-using BrisaToDataBase.HistoricalData;
-using BrisaToDataBase_V200;
 
 namespace ConsoleApp
 {
@@ -154,7 +154,7 @@ namespace ConsoleApp
         #endregion
 
         #region Set/Get
-        public async void OneItemCommonChange(ushort instrument, string address, long value)
+        public async Task OneItemCommonChange(ushort instrument, string address, long value)
         {
             string _Key;
             // When online, the value goes to the unit and the local copy is refreshed from it;
@@ -546,7 +546,7 @@ namespace ConsoleApp
 
             // Polls every 10 ms and pumps UI events so the window stays responsive while this
             // synchronous wait runs.
-            while (ThreadReadState == EThreadState.Loading)
+            while (ThreadReadState == EThreadState.Processing)
             {
                 if (sw.ElapsedMilliseconds > timeoutMs)
                 {
@@ -579,7 +579,7 @@ namespace ConsoleApp
             int timeoutMs = 10000; 
             Stopwatch sw = Stopwatch.StartNew();
 
-            while (ThreadReadState == EThreadState.Loading)
+            while (ThreadReadState == EThreadState.Processing)
             {
                 if (sw.ElapsedMilliseconds > timeoutMs)
                 {
@@ -629,11 +629,11 @@ namespace ConsoleApp
             await TaskRegularReadingEnd();
             ControlDisplay.OnlineStat = OnlineStatus._Offline;
 
-            // Covers unit numbers 0 to 95; connected units are marked as communication errors once
+            // Covers unit numbers 0 to 95; connected units show the offline state once
             // they go offline.
             for (int eqno = 0; eqno < 96; eqno++)
             {
-                CommunicationErrors[eqno].CommErrStat = ItemArr.ConnectItemArr.Contains((ushort)eqno) ? CommunicationStatus._Error : CommunicationStatus._OK;
+                CommunicationErrors[eqno].CommErrStat = ItemArr.ConnectItemArr.Contains((ushort)eqno) ? CommunicationStatus._OfflineDisplay : CommunicationStatus._NoDisplay;
             }
             var vis = this._formStatusFlag.Visibility;
             foreach (ushort eqno in ItemArr.ConnectItemArr.ToList())

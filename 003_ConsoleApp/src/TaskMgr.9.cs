@@ -4,14 +4,8 @@ using BrisaToDataBase;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static WpfBrisaToProSIF.ViewModel.TaskMgr;
-using static WpfBrisaToProSIF.ViewModel.TaskMgrData;
-using static WpfBrisaToProSIF.ViewModel.WndBoot;
-using static WpfBrisaToProSIF.InitialSetting;
 using System.Windows;
-using static WpfBrisaToProSIF.ViewModel.Common;
 using System.ComponentModel;
-using BrisaToDataBase.XMLData;
 using VelneRa;
 using System.Windows.Controls.Primitives;
 using ConsoleApp.ViewModel;
@@ -281,7 +275,7 @@ namespace ConsoleApp
                     for (; TimeCount > 0; TimeCount--)
                     {
                         TransferData = Sendcomm.ReadDT(WriteValue, ArrID, 1);
-                        if (Sendcomm.ComErrMk(0, TransferData) == ErrMsg.Normal)
+                        if (Sendcomm.ComErrMk(0, TransferData) == Ecst._OK)
                         {
                             CCSB = ACSCom.GetNData(null, 1);
 
@@ -305,7 +299,7 @@ namespace ConsoleApp
                 else
                 {
                     TransferData = Sendcomm.ReadDT(WriteValue, ArrID, 1);
-                    if (Sendcomm.ComErrMk(0, TransferData) == ErrMsg.Normal)
+                    if (Sendcomm.ComErrMk(0, TransferData) == Ecst._OK)
                     {
    
                         if (PRSCheckFlg == true)

@@ -14,31 +14,19 @@ using System.Windows.Controls;
 using CommunityToolkit.Mvvm.Collections;
 using ConsoleApp.Class;
 using ConsoleApp.Form;
-using ConsoleApp.View;
 using ConsoleApp.ViewModel;
-using HarfBuzzSharp;
 using Microsoft.Win32;
-using SkiaSharp.HarfBuzz;
-using ConsoleApp.Messages;
-using ConsoleApp.Reports;
 using WpfBrisaToProSIF;
 using WpfBrisaToProSIF.Model;
 using WpfTenkey;
-using static LogMessage.ItemIcomLogFile;
 using RJCP.IO.Ports;
 using BrisaToDataBase;
 using static VelneRa.STDComm;
-using static ConsoleApp.ViewModel.StepPatternModel;
 using ComboBox = System.Windows.Controls.ComboBox;
 using System.Xml.Serialization;
 using VelneRa;
 using Microsoft.VisualBasic;
-using ConsoleApp.DelateOptionset;
-using static ConsoleApp.Class.Function.GetWMI;
-using static ConsoleApp.MainWindow;
 using System.Windows.Threading;
-using ConsoleApp.Function;
-using ConsoleApp.DataBase;
 
 namespace ConsoleApp
 {
@@ -218,7 +206,7 @@ namespace ConsoleApp
         /// <summary>
         /// ACS2のバージョンを読み込む
         /// </summary>
-        public ACS2DeviceVer ACS2VerRead = null;
+        public ACS2DeviceVer ACS2VerRead;
 
         /// <summary>
         /// SIFモニタ設定項目登録件数超え時未登録項目名リスト

@@ -1,6 +1,5 @@
 using ConsoleApp.Form;
 using ConsoleApp.Properties;
-using ConsoleApp.Work;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +7,6 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
-using static ConsoleApp.Work.TaskMgr;
 
 namespace ConsoleApp
 {

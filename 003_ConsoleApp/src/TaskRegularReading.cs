@@ -1,4 +1,3 @@
-using ConsoleApp.Work;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

@@ -1,7 +1,6 @@
 using ConsoleApp.Form;
 using ConsoleApp.Properties;
 using ConsoleApp.ViewModel;
-using ConsoleApp.Work;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +8,6 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
-using static ConsoleApp.Work.TaskMgr;
 
 namespace ConsoleApp
 {
@@ -117,7 +115,7 @@ namespace ConsoleApp
 
                         // 一括書き込み
                         Ecst result = _task.Sendcomm.OneItemWrite(nWriteEqNo, address, dataNo, writeData, false, SIFWriteFlg);
-                        if (result != Ecst._NOERROR)
+                        if (result != Ecst._OK)
                         {
                             // A failed block write is repeated per address so each failing address
                             // gets its own entry in the error list.
@@ -205,7 +203,7 @@ namespace ConsoleApp
                 _task.ACSCom.TimeOut = 100;
 
                 Ecst result = _task.Sendcomm.OneItemWrite(eqNo, tmpAds, 0, writeData, false, SIFWriteFlg);
-                if (result != Ecst._NOERROR)
+                if (result != Ecst._OK)
                 {
                     // The error number is taken before ComErrorNo is incremented, so entries are
                     // numbered in order.

@@ -5,7 +5,7 @@ using System.Windows.Media;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static BrisaToPro.CommunicationInformation;
+using BrisaToDataBase;
 using ConsoleApp;
 
 namespace ConsoleApp

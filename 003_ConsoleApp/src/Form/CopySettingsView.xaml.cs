@@ -7,7 +7,7 @@ namespace ConsoleApp.Form
     /// </summary>
     public partial class CopySettingsView : Window
     {
-        public CopySettingsView(CommonLib.TaskMgr task)
+        public CopySettingsView(TaskMgr task)
         {
             InitializeComponent();
             // The view model gets the same task object as the window.

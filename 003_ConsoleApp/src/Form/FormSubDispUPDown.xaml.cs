@@ -11,6 +11,7 @@ using System.Windows.Threading;
 using System.Runtime.InteropServices;
 using System.Windows.Interop;
 using ConsoleApp.Properties;
+using BrisaToDataBase;
 
 namespace ConsoleApp.Form
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using BrisaToDataBase;
 
 namespace ConsoleApp.Form
 {
@@ -9,13 +10,13 @@ namespace ConsoleApp.Form
     public partial class formAbout : Window
     {
         //共通クラス.
-        public CommonLib.TaskMgr _task;
+        public TaskMgr _task;
 
         /// <summary>
         /// 新規作成
         /// </summary>
         /// <param name="task"></param>
-        public formAbout(CommonLib.TaskMgr task)
+        public formAbout(TaskMgr task)
         {
             // Font is set before InitializeComponent.
             this.FontFamily = new System.Windows.Media.FontFamily("Yu Gothic UI");
@@ -38,7 +39,7 @@ namespace ConsoleApp.Form
             if (!_task.LicenseFlgInfo.License)
             {
                 //オンラインの場合、オンライン側のバージョンを読み取る（システム領域　変更は保持しない）
-                if (this._task.ControlDisplay.OnlineStat == CommonLib.TaskMgr.eControlStatus.Online)
+                if (this._task.ControlDisplay.OnlineStat == OnlineStatus._Online)
                 {
                     //ソフトバージョン
                     String key;

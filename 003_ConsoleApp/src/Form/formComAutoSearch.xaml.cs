@@ -1,5 +1,6 @@
 using ConsoleApp.ViewModel;
 using RJCP.IO.Ports;
+using BrisaToDataBase;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -549,12 +550,12 @@ namespace ConsoleApp.Form
                         return returnErr;
                     }
 
-                    // Anything other than CmdOk and at or above CHECK_OK means keep searching.
+                    // Anything other than _OK and at or above _NonRespon means keep searching.
                     // Other codes fall through and return the initial false, which stops the
                     // search as if something had been found.
                     Ecst ecst = _task.Sendcomm.ComErrMk(_task.ConnectNo, eresponse);
 
-                    if (ecst == Ecst.CmdOk)
+                    if (ecst == Ecst._OK)
                     {
                         string DicKey = Common.GetDicKey(_task.ConnectNo, addr);
                         _task.ItemCommon[DicKey].Value = (Int16)API.ConvHexToInt(_task.ACSCom.GetNData((string)null, 1));
@@ -592,7 +593,7 @@ namespace ConsoleApp.Form
                         returnErr = true;
                         return returnErr;
                     }
-                    else if (ecst >= Ecst.CHECK_OK)
+                    else if (ecst >= Ecst._NonRespon)
                     {
                         returnErr = true;
                         return returnErr;
@@ -673,7 +674,7 @@ namespace ConsoleApp.Form
 
                     Ecst ecst = _task.Sendcomm.ComErrMk(_task.ConnectNo, eresponse);
 
-                    if (ecst == Ecst.CmdOk)
+                    if (ecst == Ecst._OK)
                     {
                         string DicKey = Common.GetDicKey(_task.ConnectNo, addr);
                         _task.ItemCommon[DicKey].Value = (Int16)API.ConvHexToInt(_task.ACSCom.GetNData((string)null, 1));
@@ -730,7 +731,7 @@ namespace ConsoleApp.Form
 
                                 ecst = _task.Sendcomm.ComErrMk(_task.ConnectNo, eresponse);
 
-                                if (ecst == Ecst.CmdOk)
+                                if (ecst == Ecst._OK)
                                 {
                                     DicKey = Common.GetDicKey(_task.ConnectNo, addr);
                                     if ((Int16)API.ConvHexToInt(_task.ACSCom.GetNData((string)null, 1)) == _task.ItemCommon[DicKey].DefaultValue)
@@ -762,7 +763,7 @@ namespace ConsoleApp.Form
                         returnErr = true;
                         return returnErr;
                     }
-                    else if (ecst >= Ecst.CHECK_OK)
+                    else if (ecst >= Ecst._NonRespon)
                     {
                         returnErr = true;
                         return returnErr;

@@ -1,6 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using RJCP.IO.Ports;
-using BrisaToProSIF_V200;
+using BrisaToDataBase;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -334,7 +334,7 @@ namespace ConsoleApp.Form
         {
             // When offline everything is disabled. When online, Write stays disabled until a file
             // has been loaded.
-            if ((_task.ControlDisplay.OnlineStat == TaskMgr.ONLINE_STAT.OFFLINE))
+            if ((_task.ControlDisplay.OnlineStat == OnlineStatus._Offline))
             {
                 this.borderDevice.IsEnabled = false;
                 this.grbNowVer.IsEnabled = false;
@@ -403,7 +403,7 @@ namespace ConsoleApp.Form
                     _task.ComUpdate_ComPortOpen = false;
                 }
 
-                if ((_task.ControlDisplay.OnlineStat != TaskMgr.ONLINE_STAT.OFFLINE))
+                if ((_task.ControlDisplay.OnlineStat != OnlineStatus._Offline))
                 {
                     if (_task.ACSCom != null)
                     {
@@ -715,7 +715,7 @@ namespace ConsoleApp.Form
 
                         equipt = _task.FWUpdateSelectInstrumentNo;
                         head_CONTROL_ONOFF = _task.add_ControlONOFF;
-                        if (_task.Sendcomm.OneItemWrite(equipt, head_CONTROL_ONOFF, 0, val, false, false) != TaskMgr.ErrorCode.ALL_OK)
+                        if (_task.Sendcomm.OneItemWrite(equipt, head_CONTROL_ONOFF, 0, val, false, false) != Ecst._OK)
                         {
                             // _SeiGyoKinsiError is below _UpdateStartGozuSendStepError, so a later
                             // retry still runs the opening steps.
@@ -2163,7 +2163,7 @@ namespace ConsoleApp.Form
         {
             InstrumentNo = instrumentIndex;
 
-            if ((_task.ControlDisplay.OnlineStat != TaskMgr.ONLINE_STAT.OFFLINE))
+            if ((_task.ControlDisplay.OnlineStat != OnlineStatus._Offline))
             {
                 if (_task.ACSCom != null)
                 {

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.ComponentModel;
 using ConsoleApp.Class;
-using ACS201.ReadWriteMem;
 using ConsoleApp.ViewModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 

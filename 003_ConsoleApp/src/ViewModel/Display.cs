@@ -1,4 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
+using BrisaToDataBase;
 
 namespace ConsoleApp.ViewModel
 {

@@ -22,7 +22,6 @@ using System.Windows.Media;
 using ConsoleApp;
 using ConsoleApp.ViewModel;
 using RJCP.IO.Ports;
-using Talvilio.BrisaToSDK;
 using BrisaToDataBase;
 using WpfBrisaToProSIF;
 using WpfTenkey;
@@ -374,7 +373,7 @@ public partial class MainViewModel: ObservableObject
     System.Console.WriteLine(e.PropertyName);
 
     // A run or stop change re-evaluates the current step for the instrument in ItemFlag2.
-    if (e.PropertyName == nameof(ItemStatusMon.Run))
+    if (e.PropertyName == nameof(StatusMonitor.Run))
     {
       if(this.MonitorItem is not null)
       {
@@ -1297,7 +1296,7 @@ public partial class MainViewModel: ObservableObject
       ExOut = _task.Sendcomm.WriteDT(Ad, Do, CreatePcNumber, pcno, buyte, 3);
 
       Ecst ret = _task.Sendcomm.ComErrMk(InsNo, ExOut);
-      if (ret is Ecst._Normal)
+      if (ret is Ecst._OK)
       {
         _task.ACSCom.TimeOut = TimeOutBackUp;
       }
@@ -1455,7 +1454,7 @@ public partial class MainViewModel: ObservableObject
       ExOut = _task.Sendcomm.WriteDT(Ad, Do, CreatePcNumber, pcno, buyte, 3);
 
       Ecst ret = _task.Sendcomm.ComErrMk(InsNo, ExOut);
-      if (ret is Ecst._Normal)
+      if (ret is Ecst._OK)
       {
         _task.ACSCom.TimeOut = TimeOutBackUp;
       }
@@ -1606,7 +1605,7 @@ public partial class MainViewModel: ObservableObject
       ExOut = _task.Sendcomm.WriteDT(Ad, DataCnt, Do, pcno, buyte, 3);
 
       Ecst ret = _task.Sendcomm.ComErrMk(InsNo, ExOut);
-      if (ret is Ecst._Normal)
+      if (ret is Ecst._OK)
       {
         _task.ACSCom.TimeOut = TimeOutBackUp;
       }
