@@ -12,6 +12,8 @@ namespace ConsoleApp
     {
         protected override void OnStartup(StartupEventArgs e)
         {
+            // Shift_JIS and code page 437 (STDComm, DataUpdateCom) need the code-pages provider.
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
             try
             {
                 //Process多重起動制御

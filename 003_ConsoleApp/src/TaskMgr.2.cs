@@ -276,6 +276,7 @@ namespace ConsoleApp
             LicenseFlgInfo = new LicenseFlg();
             _systemXML = new SystemXML();
             Sendcomm = new ComCheck(this);
+            ACSCom = new VelneRa.STDComm();
             DataUpdateCom = new ConsoleApp.Class.DataUpdateCom(this);
         }
 
@@ -1089,7 +1090,7 @@ namespace ConsoleApp
 
                 if (File.Exists(VersionDatFilePath) == true)
                 {
-                    TextFieldParser parser = new TextFieldParser("VersionInforACS2.dat");
+                    TextFieldParser parser = new TextFieldParser(VersionDatFilePath);
                     parser.Delimiters = new string[] { ",", };
 
                     int _iCount = 0;

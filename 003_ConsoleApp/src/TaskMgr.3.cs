@@ -33,7 +33,7 @@ namespace ConsoleApp
             {
                 // Files are kept per version under the user's roaming application data, in the
                 // same company and product folders used for the version data file.
-                string FolderPath = Path.Combine(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "EXAMPLE INSTRUMENTS"), "SWC-ACS201M_V201"), "ACS2 Software");
+                string FolderPath = Path.Combine(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Common.SHINKOLORBEVIO_FOLDER), Common.ConsoleApp_Vxx_FOLDER), Common.VersionFolder);
                 if (!Directory.Exists(FolderPath))
                 {
                     Directory.CreateDirectory(FolderPath);
@@ -71,8 +71,8 @@ namespace ConsoleApp
         /// </summary>
         public void CreateVersionDatFile()
         {
-            var FolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "EXAMPLE INSTRUMENTS");
-            VersionDatPath = Path.Combine(FolderPath, "SWC-ACS201M_V201");
+            var FolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Common.SHINKOLORBEVIO_FOLDER);
+            VersionDatPath = Path.Combine(FolderPath, Common.ConsoleApp_Vxx_FOLDER);
             VersionDatFilePath = Path.Combine(VersionDatPath, "VersionInforACS2.dat");
 
             // The bundled version file is copied only when none exists yet, so a stored copy is
@@ -120,9 +120,7 @@ namespace ConsoleApp
                 if (File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ACS2_SIF.dat")))
                 {
                     int i = 0;
-                    // The file is opened by relative name, so it resolves against the current
-                    // directory even though existence was checked in the application folder.
-                    using (TextFieldParser parser = new TextFieldParser("ACS2_SIF.dat"))
+                    using (TextFieldParser parser = new TextFieldParser(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ACS2_SIF.dat")))
                     {
                         parser.Delimiters = new string[] { "," };
                         while (!parser.EndOfData)
@@ -179,7 +177,7 @@ namespace ConsoleApp
             {
                 if (File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ACS2_SIF_DisplayItem.dat")))
                 {
-                    using (TextFieldParser parser = new TextFieldParser("ACS2_SIF_DisplayItem.dat"))
+                    using (TextFieldParser parser = new TextFieldParser(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ACS2_SIF_DisplayItem.dat")))
                     {
                         parser.Delimiters = new string[] { "," };
                         while (!parser.EndOfData)
@@ -572,6 +570,40 @@ namespace ConsoleApp
         }
 
         /// <summary>
+        /// XMLパラメータから通信設定と接続機器を読み込む（ComDevicetoXMLの逆）
+        /// </summary>
+        public void XMLtoComDevice()
+        {
+            Com.Port = SystemXML.Paramater.CommPort;
+            Com.Speed = SystemXML.Paramater.CommSpeed;
+            // "Modbus RTU" is protocol 3; everything else was saved from protocol 0.
+            Com.Protocol = (short)(SystemXML.Paramater.CommProtocol == "Modbus RTU" ? 3 : 0);
+
+            string[] databitParity = SystemXML.Paramater.CommDatabitParity.Split(' ');
+            Com.Databit = databitParity[0];
+            if (databitParity[1] == "none")
+                Com.Parity = RJCP.IO.Ports.Parity.None;
+            else if (databitParity[1] == "even")
+                Com.Parity = RJCP.IO.Ports.Parity.Even;
+            else
+                Com.Parity = RJCP.IO.Ports.Parity.Odd;
+
+            Com.Stopbit = SystemXML.Paramater.CommStopbit == "2" ? RJCP.IO.Ports.StopBits.Two : RJCP.IO.Ports.StopBits.One;
+            Com.TimeOut = 100;
+            Com.Sendwait = 0;
+
+            // An empty list falls back to the communication number, since ConnectItemArr[0] is read
+            // unguarded.
+            ConnectNo = (ushort)SystemXML.Paramater.CommNo;
+            List<ushort> connect = SystemXML.Paramater.InstrumentNoList.Count > 0 ? SystemXML.Paramater.InstrumentNoList : new List<ushort> { ConnectNo };
+            List<ushort> display = SystemXML.Paramater.InstrumentDisplayNoList.Count > 0 ? SystemXML.Paramater.InstrumentDisplayNoList : connect;
+            foreach (ushort no in connect)
+                ItemArr.ConnectItemArr.Add(no);
+            foreach (ushort no in display)
+                DisplaySelectItemArr.ConnectItemArr.Add(no);
+        }
+
+        /// <summary>
         /// モニタ終了処理
         /// </summary>
         public async void Monitor_end()
@@ -611,7 +643,7 @@ namespace ConsoleApp
             {
                 string baseKey;
                 int i = 0;
-                using (TextFieldParser parser = new TextFieldParser("ACS2.dat"))
+                using (TextFieldParser parser = new TextFieldParser(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ACS2.dat")))
                 {
                     parser.Delimiters = new string[] { "," };
                     while (!parser.EndOfData)

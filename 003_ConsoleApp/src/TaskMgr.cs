@@ -26,6 +26,7 @@ using ComboBox = System.Windows.Controls.ComboBox;
 using System.Xml.Serialization;
 using VelneRa;
 using Microsoft.VisualBasic;
+using static ConsoleApp.MainWindow;
 using System.Windows.Threading;
 
 namespace ConsoleApp
@@ -542,7 +543,8 @@ namespace ConsoleApp
                         // First open numbers instruments 1, 2, 3 in module order and records them,
                         // so later opens and the instrument-number callback read the same list.
                         module.InstrumentNum = (ushort)(i + 1);
-                        _listSIFInstrumentNo[i] = module.InstrumentNum;
+                        if (i == _listSIFInstrumentNo.Count) { _listSIFInstrumentNo.Add(module.InstrumentNum); }
+                        else { _listSIFInstrumentNo[i] = module.InstrumentNum; }
                     }
                     else{ module.InstrumentNum = _listSIFInstrumentNo[i]; }
                     module.Settingkmk = new();

@@ -3,7 +3,8 @@
 // when the line falls idle, tells its protocol by its shape and answers from a register map it keeps:
 // reads return what was written, writes store. Frames, checksums and replies are those of
 // VelneRa.STDComm: 0 STX/ETX (ACK/NAK), 1 '%' frames, 2 Modbus ASCII, 3 Modbus RTU.
-// Usage: ControllerStandIn <device path>
+// Usage: ControllerStandIn <device path> [ACS2.dat]: with the program's item table, every register
+// starts at that table's default value (column 12), as a controller fresh from the factory would.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -23,6 +24,14 @@ namespace ControllerStandIn
         public static void Main(string[] args)
         {
             using SerialPort port = new SerialPort(args[0], 9600, Parity.None, 8, StopBits.One);
+            if (args.Length > 1)
+            {
+                foreach (string line in System.IO.File.ReadAllLines(args[1]))
+                {
+                    string[] fields = line.Split(',');
+                    Registers[Convert.ToInt32(fields[0].TrimEnd('H'), 16)] = (int)(long.Parse(fields[12]) & 0xFFFF);
+                }
+            }
             port.Encoding = Encoding.Latin1;
             port.Open();
             StringBuilder frame = new StringBuilder();

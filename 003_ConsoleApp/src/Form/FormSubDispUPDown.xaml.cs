@@ -396,9 +396,8 @@ namespace ConsoleApp.Form
             {
                 tmRefresh.Stop();
                 this.Hide();
-                // The main window is found by type name and brought to the front, if one is
-                // present.
-                Application.Current.Windows.OfType<Window>().FirstOrDefault(w => w.GetType().Name == "formMain")?.Activate();
+                // The main window is brought to the front, if one is present.
+                Application.Current.MainWindow?.Activate();
             }
         }
 
