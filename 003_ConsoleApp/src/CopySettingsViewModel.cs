@@ -55,6 +55,7 @@ public partial class CopySettingsViewModel : ObservableObject
 
     ushort sourceId = SelectedSourceItem.Id;
     ushort destId = SelectedDestItem.Id;
+    _task.CopyItemCommonProperties(sourceId, destId);
 
     // Setting DialogResult before Close hands the confirm result to the ShowDialog caller.
     window.DialogResult = true;

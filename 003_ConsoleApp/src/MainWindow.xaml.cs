@@ -1,6 +1,8 @@
 using System;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -8,6 +10,7 @@ using System.Windows.Input;
 using BrisaToDataBase;
 using ConsoleApp.Form;
 using ConsoleApp.ViewModel;
+using RJCP.IO.Ports;
 
 namespace ConsoleApp
 {
@@ -79,7 +82,9 @@ namespace ConsoleApp
             vm.MainDG = MainDG;
             vm.graph = proGraph.ViewModel;
             vm.skgr = new WpfBrisaToChart.TalvilioGraphViewModel();
+            UpdatePageCount();
             _task.MakeItem(vm.GroupDatas);
+            pageText.Text = $"{vm.DisplayPageIndex + 1} / {vm.DisplayPageNo}";
 
             DataContext = vm;
         }
@@ -88,6 +93,7 @@ namespace ConsoleApp
         {
             vm.InitProGraphAndGraphCommand.Execute(null);
             vm.UpdateInstrumentNoCmb();
+            menuLoggingAutoStart.IsChecked = _task.SystemXML.Paramater!.SyncRunStart;
         }
 
         private void Window_Closing(object sender, CancelEventArgs e)
@@ -113,11 +119,272 @@ namespace ConsoleApp
                 cell.SetValue(ContentControl.ContentTemplateProperty, FindResource("CellTemplate"));
                 MainDG.Columns.Add(new DataGridTemplateColumn
                 {
-                    Header = Properties.Resources.MainForm_024 + vm.GroupComms[j].InstruNo,
+                    Header = DeviceHeader(j),
                     Width = vm.WidthDevColumn,
                     CellTemplate = new DataTemplate { VisualTree = cell }
                 });
             }
+        }
+
+        /// <summary>
+        /// Devices per page (from System.xml) and the page count of the displayed devices.
+        /// </summary>
+        private void UpdatePageCount()
+        {
+            int count = Math.Max(1, _task.DisplaySelectItemArr.ConnectItemArr.Count);
+            vm.ScreenDisplayItems = new ObservableCollection<ushort>(Enumerable.Range(1, count).Select(n => (ushort)n));
+            vm.DisplayNo = (ushort)Math.Clamp(_task.SystemXML.Paramater!.DisplayNumber, 1, count);
+            _task.DisplayNoSetValue = vm.DisplayNo;
+            vm.DisplayPageNo = (ushort)((count + vm.DisplayNo - 1) / vm.DisplayNo);
+        }
+
+        /// <summary>
+        /// Shows the page's devices: the tree and the grid are rebuilt from DGStartDeviceIndex, keeping the selection.
+        /// </summary>
+        private void ShowPage(int pageIndex)
+        {
+            vm.DisplayPageIndex = (ushort)Math.Clamp(pageIndex, 0, vm.DisplayPageNo - 1);
+            _task.DGStartDeviceIndex = (ushort)(vm.DisplayPageIndex * _task.DisplayNoSetValue);
+            pageText.Text = $"{vm.DisplayPageIndex + 1} / {vm.DisplayPageNo}";
+
+            int group = vm.GroupIndexSelect, branch = vm.BranchIndexSelect;
+            vm.GroupDatas = [];
+            _task.MakeItem(vm.GroupDatas);
+            vm.GroupIndexSelect = group;
+            vm.BranchIndexSelect = branch;
+            vm.GroupComms = vm.GroupDatas[group].GroupBranchs[branch].InstruDatas;
+            vm.UpdateDataGridBinSource();
+            UpdateDeviceColumns();
+        }
+
+        private void PageBack_Click(object sender, RoutedEventArgs e) => ShowPage(vm.DisplayPageIndex - 1);
+
+        private void PageNext_Click(object sender, RoutedEventArgs e) => ShowPage(vm.DisplayPageIndex + 1);
+
+        private void DisplayNo_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (IsLoaded && ((ComboBox)sender).SelectedItem is ushort no && no != _task.DisplayNoSetValue)
+            {
+                _task.SystemXML.Paramater!.DisplayNumber = no;
+                UpdatePageCount();
+                ShowPage(0);
+            }
+        }
+
+        /// <summary>
+        /// The instrument of the grid's current device column, else the first connected one.
+        /// </summary>
+        private ushort SelectedInstrument()
+        {
+            int j = MainDG.CurrentColumn == null ? -1 : MainDG.Columns.IndexOf(MainDG.CurrentColumn) - 1;
+            return vm.GroupComms != null && j >= 0 && j < vm.GroupComms.Count ? vm.GroupComms[j].InstruNo!.Value : _task.ItemArr.ConnectItemArr[0];
+        }
+
+        /// <summary>
+        /// A device column's header: the device shown (a change rebuilds the grid for the new one) and its per-device commands.
+        /// </summary>
+        private ComboBox DeviceHeader(int j)
+        {
+            ushort ins = vm.GroupComms[j].InstruNo!.Value;
+            ComboBox header = new ComboBox { ItemsSource = vm.DGComboDisplayList, DisplayMemberPath = nameof(InstrumentProxy.Instrument) };
+            header.SelectedItem = vm.DGComboDisplayList.FirstOrDefault(x => x.Instrument == ins);
+            header.SelectionChanged += (s, e) =>
+            {
+                if (header.SelectedItem is InstrumentProxy proxy && proxy.Instrument != ins)
+                {
+                    _task.DisplaySelectItemArr.ConnectItemArr[_task.DGStartDeviceIndex + j] = proxy.Instrument;
+                    vm.UpdateDataWhenChangeInstrument(ins, proxy.Instrument);
+                    UpdateDeviceColumns();
+                }
+            };
+            header.ContextMenu = new ContextMenu();
+            foreach ((string text, ICommand command) in new (string, ICommand)[]
+            {
+                (Properties.Resources.Menu_Upload, vm.UploadItemCommand),
+                (Properties.Resources.Menu_Download, vm.DownloadItemCommand),
+                (Properties.Resources.Menu_DataClearAll, vm.DataClearItemCommand),
+                (Properties.Resources.Menu_ProgramClear, vm.DataClearItem_ProgramCommand),
+                (Properties.Resources.Menu_ErrorClear, vm.DataClearItem_ErrorItemCommand),
+                (Properties.Resources.Menu_Print, vm.AllDataReportOneDeviceCommand),
+            })
+            {
+                header.ContextMenu.Items.Add(new MenuItem { Header = text, Command = command, CommandParameter = ins });
+            }
+            return header;
+        }
+
+        // ---- Online / offline ----
+
+        private async void Online_Click(object sender, RoutedEventArgs e)
+        {
+            if (_task.ControlDisplay.OnlineStat == OnlineStatus._Online)
+            {
+                _task.ChangeOnlineToOffline();
+            }
+            else if (await _task.Sendcomm.ConnectChkAsync(_task.ItemArr.ConnectItemArr))
+            {
+                _task._formSubDispUPDown.ShowDialog();
+            }
+        }
+
+        private void ConnectSet_Click(object sender, RoutedEventArgs e)
+        {
+            _task._formConnectDevicesSelect.UpdateCheckComStatus();
+            _task._formConnectDevicesSelect.ShowDialog();
+            vm.UpdateInstrumentNoCmb();
+            UpdatePageCount();
+            ShowPage(0);
+        }
+
+        // ---- Manual communication settings ----
+
+        private static readonly string[] Speeds = { "2400", "4800", "9600", "19200", "38400", "57600", "115200" };
+        private static readonly short[] Protocols = { 0, 3 };
+
+        /// <summary>
+        /// Shows the current settings in the panel.
+        /// </summary>
+        private void ShowComSettings()
+        {
+            cmbPort.ItemsSource = new SerialPortStream().GetPortNames();
+            cmbPort.Text = _task.Com.Port;
+            cmbSpeed.ItemsSource = Speeds;
+            cmbSpeed.SelectedItem = _task.Com.Speed;
+            cmbDatabit.ItemsSource = new[] { "7", "8" };
+            cmbDatabit.SelectedItem = _task.Com.Databit;
+            cmbParity.ItemsSource = new[] { Parity.None, Parity.Even, Parity.Odd };
+            cmbParity.SelectedItem = _task.Com.Parity;
+            cmbStopbit.ItemsSource = new[] { StopBits.One, StopBits.Two };
+            cmbStopbit.SelectedItem = _task.Com.Stopbit;
+            cmbProtocol.ItemsSource = new[] { "Talvilio", "Modbus RTU" };
+            cmbProtocol.SelectedIndex = Array.IndexOf(Protocols, _task.Com.Protocol);
+        }
+
+        private void ComPanel_Expanded(object sender, RoutedEventArgs e) => ShowComSettings();
+
+        private void ComApply_Click(object sender, RoutedEventArgs e)
+        {
+            // The port is changed only offline, as the search and SIF screens do.
+            if (_task.ControlDisplay.OnlineStat == OnlineStatus._Online)
+            {
+                if (MessageBox.Show(Properties.Resources.msg185, Properties.Resources.msg000, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
+                {
+                    return;
+                }
+                _task.ChangeOnlineToOffline();
+            }
+            _task.Com.Port = cmbPort.Text;
+            _task.Com.Speed = (string)cmbSpeed.SelectedItem;
+            _task.Com.Databit = (string)cmbDatabit.SelectedItem;
+            _task.Com.Parity = (Parity)cmbParity.SelectedItem;
+            _task.Com.Stopbit = (StopBits)cmbStopbit.SelectedItem;
+            _task.Com.Protocol = Protocols[Math.Max(0, cmbProtocol.SelectedIndex)];
+            _task.Protocol_Update();
+            _task.LoadComSet(_task.Com.Protocol, _task.Com.Port, _task.Com.Speed, _task.Com.Parity, _task.Com.Databit, _task.Com.Stopbit, _task.Com.TimeOut, _task.Com.Sendwait);
+            _task.ComDevicetoXML(true);
+            vm.UpdateInstrumentNoCmb();
+            UpdateDeviceColumns();
+        }
+
+        private void ComDefault_Click(object sender, RoutedEventArgs e)
+        {
+            _task.SaveComPara_SetDefault();
+            ShowComSettings();
+        }
+
+        private void ComBack_Click(object sender, RoutedEventArgs e)
+        {
+            _task.BackToSavedComPara();
+            ShowComSettings();
+        }
+
+        // ---- Menu ----
+
+        private void Fileload_Click(object sender, RoutedEventArgs e) => _task.LoadFile();
+
+        private void Filesave_Click(object sender, RoutedEventArgs e) => _task.SaveFile();
+
+        private void Close_Click(object sender, RoutedEventArgs e) => Close();
+
+        private void ComSearch_Click(object sender, RoutedEventArgs e)
+        {
+            _task._formComAutoSearch ??= new formComAutoSearch(_task, vm);
+            _task._formComAutoSearch.ShowDialog();
+            UpdateDeviceColumns();
+        }
+
+        private void CopySettings_Click(object sender, RoutedEventArgs e) => new CopySettingsView(_task) { Owner = this }.ShowDialog();
+
+        private void Error_Click(object sender, RoutedEventArgs e)
+        {
+            _task._formWriteItemError ??= new formWriteItemError(_task);
+            _task._formWriteItemError.Show();
+        }
+
+        private void FirmwareUpdate_Click(object sender, RoutedEventArgs e)
+        {
+            ushort ins = SelectedInstrument();
+            if (_task._formDeviceSoftUpdate == null)
+            {
+                _task._formDeviceSoftUpdate = new formDeviceSoftUpdate(_task, ins);
+            }
+            else
+            {
+                _task._formDeviceSoftUpdate.UpdateFormData(null, false, ins);
+            }
+            _task._formDeviceSoftUpdate.Show();
+        }
+
+        private void Option_Click(object sender, RoutedEventArgs e)
+        {
+            ushort ins = SelectedInstrument();
+            if (_task._formOptionset == null)
+            {
+                _task._formOptionset = new formOptionset(_task, ins);
+            }
+            else
+            {
+                _task._formOptionset.UpdateOptionData(ins);
+            }
+            _task._formOptionset.Show();
+        }
+
+        private void Sensor_Click(object sender, RoutedEventArgs e) => new formSensor(_task).ShowDialog();
+
+        // The logging items are shown only with a licence (see the menu's Visibility).
+        private void LoggingStart_Click(object sender, RoutedEventArgs e) => vm.skgr.IsStart = true;
+
+        private void LoggingStop_Click(object sender, RoutedEventArgs e) => vm.skgr.IsStart = false;
+
+        private void LoggingAutoStart_Click(object sender, RoutedEventArgs e)
+        {
+            _task.SystemXML.Paramater!.SyncRunStart = menuLoggingAutoStart.IsChecked;
+            _task.SystemXML.Write();
+        }
+
+        private void PasswordSet_Click(object sender, RoutedEventArgs e)
+        {
+            SystemXML.SystemParamater param = _task.SystemXML.Paramater!;
+            formPasswordSet form = new formPasswordSet(param.Password, param.PasswordEnable);
+            if (form.ShowDialog() == true)
+            {
+                param.Password = form.Password;
+                param.PasswordEnable = form.PasswordEnable;
+                _task.SystemXML.Write();
+            }
+        }
+
+        private void License_Click(object sender, RoutedEventArgs e)
+        {
+            _task._formLicense ??= new formLicense(_task);
+            _task._formLicense.ShowDialog();
+        }
+
+        private void Version_Click(object sender, RoutedEventArgs e)
+        {
+            _task._formAbout ??= new formAbout(_task);
+            _task._formAbout.UpdateVersionData();
+            _task._formAbout.Show();
         }
 
         private void TreeView_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)

@@ -753,6 +753,59 @@ namespace ConsoleApp
                 System.Windows.MessageBox.Show(Resources.msg055, Resources.msg000, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
             }
         }
+        public void LoadFile()
+        {
+            // The file is read back offline only: when online, the user is asked to go offline
+            // first, as the SIF window does.
+            if (ControlDisplay.OnlineStat == OnlineStatus._Online)
+            {
+                if (System.Windows.MessageBox.Show(Resources.msg185, Resources.msg000, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
+                {
+                    return;
+                }
+                ChangeOnlineToOffline();
+            }
+            OpenFileDialog _Dialog = new OpenFileDialog();
+            _Dialog.InitialDirectory = SetDataDir;
+            _Dialog.Filter = "*.dat(Data file)|*.dat";
+            _Dialog.DefaultExt = "dat";
+            _Dialog.RestoreDirectory = true;
+            if (_Dialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            DatFileLoadProc(_Dialog.FileName);
+        }
+        public void DatFileLoadProc(string szFileName)
+        {
+            try
+            {
+                // The reverse of DatFileSaveProc: line 1 (the monitor version) is skipped, line 2
+                // lists the saved units ("1,2,"), then each "key,value" line sets that item's value.
+                string[] _lstRead = File.ReadAllLines(szFileName, Encoding.UTF8);
+                List<ushort> _lstUsedEqNo = _lstRead[1].Split(',', StringSplitOptions.RemoveEmptyEntries).Select(ushort.Parse).ToList();
+
+                foreach (string _line in _lstRead.Skip(2))
+                {
+                    string[] _kv = _line.Split(',');
+                    ItemCommon[_kv[0]].Value = long.Parse(_kv[1]);
+                }
+
+                // Limits and text are then recomputed for each saved unit.
+                foreach (ushort eqno in _lstUsedEqNo)
+                {
+                    UpdateItemCommon(eqno, "readall");
+                }
+            }
+            catch (Exception _ex)
+            {
+                // As on saving, only the generic message is shown; values set before the failure
+                // stay changed.
+                string ErrMessage = _ex.Message;
+
+                System.Windows.MessageBox.Show(Resources.msg055, Resources.msg000, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+            }
+        }
         public Ecst DataUpdate_ComErrMk(string szRecv)
         {
             Ecst enRtn = Ecst._OK;

@@ -33,7 +33,7 @@ namespace ConsoleApp
 
             // 入力センサコンボボックス作成
             ten1Beforetxb.Text = "";
-            ten1Beforetxb.Text = "";
+            ten2Beforetxb.Text = "";
             ten1Aftertxb.Text = "";
             ten2Aftertxb.Text = "";
             SensorHouseiTxb.Text = "";

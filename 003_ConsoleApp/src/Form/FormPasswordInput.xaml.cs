@@ -60,10 +60,12 @@ namespace ConsoleApp.Form
             if (e.Key == Key.Enter)
             {
                 btnOK_Click(sender, e);
+                e.Handled = true;
             }
             else if (e.Key == Key.Escape)
             {
                 btnCancel_Click(sender, e);
+                e.Handled = true;
             }
         }
 

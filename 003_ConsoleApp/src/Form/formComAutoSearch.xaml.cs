@@ -225,6 +225,7 @@ namespace ConsoleApp.Form
                             BackToComPara();
                         }
                         _task.ComDevicetoXML(true);
+                        _mainViewModel.UpdateInstrumentNoCmb();
                         return;
                     }
                 }
@@ -276,6 +277,7 @@ namespace ConsoleApp.Form
                             BackToComPara();
                         }
                         _task.ComDevicetoXML(true);
+                        _mainViewModel.UpdateInstrumentNoCmb();
                         return;
                     }
                 }
@@ -427,6 +429,7 @@ namespace ConsoleApp.Form
                                                 BackToComPara();
                                             }
                                             _task.ComDevicetoXML(true);
+                                            _mainViewModel.UpdateInstrumentNoCmb();
                                             return;
                                         }
                                     }

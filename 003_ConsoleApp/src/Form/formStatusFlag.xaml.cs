@@ -168,6 +168,7 @@ namespace ConsoleApp.Form
             {
                 Common.GetDicKey(findData, _task.StatusFlgAdd[i]);
                 _task._formStatusFlag.ViewModel.StatusFlagItems[i].InstrumentNo = findData;
+                _task._formStatusFlag.ViewModel.StatusFlagItems[i].Flag.PropertyChanged -= ViewModel.Flag_PropertyChanged;
                 _task._formStatusFlag.ViewModel.StatusFlagItems[i].Flag = _task.ItemCommon[Common.GetDicKey(findData, _task.StatusFlgAdd[(int)i])];
                 _task._formStatusFlag.ViewModel.UpdateBitStatusFlg(i);
                 _task._formStatusFlag.ViewModel.StatusFlagItems[i].Flag.PropertyChanged += new PropertyChangedEventHandler(ViewModel.Flag_PropertyChanged);

@@ -1846,6 +1846,11 @@ public partial class MainViewModel: ObservableObject
             Enumerable.Range(0, 95).Select(i => $" {ConsoleApp.Properties.Resources.MainForm_024} {i}")
           );
           DeviceNoList = _task.DeviceNumberHeaderList;
+          DGComboDisplayList.Clear();
+          foreach (int i in Enumerable.Range(0, 95))
+          {
+            DGComboDisplayList.Add(new InstrumentProxy((ushort)i, _task.CommunicationErrors));
+          }
 
           for(int k = 0; k < _task.ItemArr.ConnectItemArr.Count; k++)
           {
@@ -1863,6 +1868,11 @@ public partial class MainViewModel: ObservableObject
             Enumerable.Range(1, 95).Select(i => $" {ConsoleApp.Properties.Resources.MainForm_024} {i}")
           ); 
           DeviceNoList = _task.DeviceNumberHeaderList;
+          DGComboDisplayList.Clear();
+          foreach (int i in Enumerable.Range(1, 95))
+          {
+            DGComboDisplayList.Add(new InstrumentProxy((ushort)i, _task.CommunicationErrors));
+          }
 
           for(int k = 0; k< _task.ItemArr.ConnectItemArr.Count; k++)
           {

@@ -44,8 +44,8 @@ namespace ConsoleApp.ViewModel
             // InvalidCastException here.
             StatusFlag statusFlagItem = (StatusFlag)sender;
             StatusFlagItems.Add(statusFlagItem);
-            // Subscribes to the item's current Flag; the handler is never removed, so replacing
-            // Flag or clearing the list leaves the old subscription in place.
+            // Subscribes to the item's current Flag; only the status window's device combo removes
+            // it when it replaces Flag, so other replacements or clearing the list leave it in place.
             statusFlagItem.Flag.PropertyChanged += Flag_PropertyChanged;
         }
 
