@@ -126,9 +126,9 @@ namespace ConsoleApp
         private string SendDT(string szAddr, string szSub, string szCmd, string szItem, string szData = "", short sRtry = 1, string szDtnum = "", string szBnum = "")
         {
             string sRetStrings = string.Empty;
-            // Addresses, data and counts are sent uppercase regardless of how callers format them.
-            // The {0:x4} strings built in the callers are lowercase until they reach this point.
-            szAddr = szAddr.ToUpper();
+            // Data and counts are sent uppercase regardless of how callers format them; so are Modbus
+            // addresses. The own protocol's address is one character (32 + station) and keeps its case.
+            if (_task.Com.Protocol != ProtocolType._OperatorProtocol) szAddr = szAddr.ToUpper();
             szData = szData.ToUpper();
             szItem = szItem.ToUpper();
             szDtnum = szDtnum.ToUpper();
@@ -766,7 +766,7 @@ namespace ConsoleApp
                 _task.ComPortOpen = false;
 
                 szUnitNo = GetEqAddr(neqNo);
-                szUnitNo = szUnitNo.ToUpper();
+                if (_task.Com.Protocol != ProtocolType._OperatorProtocol) szUnitNo = szUnitNo.ToUpper();
 
                 sKey = Common.GetDicKey(neqNo, sAdd); // アイテム辞書のキー作成(ex. "0000H" + 000)
 
@@ -987,7 +987,7 @@ namespace ConsoleApp
                 _task.ComPortOpen = false;
 
                 szUnitNo = GetEqAddr(neqNo);
-                szUnitNo = szUnitNo.ToUpper();
+                if (_task.Com.Protocol != ProtocolType._OperatorProtocol) szUnitNo = szUnitNo.ToUpper();
 
                 sKey = Common.GetDicKey(neqNo, szDefault); // アイテム辞書のキー作成(ex. "0000H" + 000)
 
@@ -1042,7 +1042,7 @@ namespace ConsoleApp
                 _task.ComPortOpen = false;
 
                 szUnitNo = GetEqAddr(neqNo);
-                szUnitNo = szUnitNo.ToUpper();
+                if (_task.Com.Protocol != ProtocolType._OperatorProtocol) szUnitNo = szUnitNo.ToUpper();
 
                 sKey = Common.GetDicKey(neqNo, sAdd); // アイテム辞書のキー作成(ex. "0000H" + 000)
 

@@ -542,7 +542,7 @@ namespace ConsoleApp.Form
                     string eresponse;
                     string addr = "0000H";
                     string EqAddr = _task.Sendcomm.GetEqAddr(_task.ConnectNo);
-                    EqAddr = EqAddr.ToUpper();
+                    if (_task.Com.Protocol != ProtocolType._OperatorProtocol) EqAddr = EqAddr.ToUpper();
                     try
                     {
                         eresponse = _task.ACSCom.RWcomm(EqAddr, _task.Protocol.SubCode, _task.Protocol.ReadCode, "0000", "", 1, _task.Protocol.Datanum, _task.Protocol.Bytenum);
@@ -664,7 +664,7 @@ namespace ConsoleApp.Form
                     string eresponse;
                     string addr = "0000H";
                     string EqAddr = _task.Sendcomm.GetEqAddr(_task.ConnectNo);
-                    EqAddr = EqAddr.ToUpper();
+                    if (_task.Com.Protocol != ProtocolType._OperatorProtocol) EqAddr = EqAddr.ToUpper();
                     try
                     {
                         eresponse = _task.ACSCom.RWcomm(EqAddr, _task.Protocol.SubCode, _task.Protocol.ReadCode, "0000", "", 1, _task.Protocol.Datanum, _task.Protocol.Bytenum);
@@ -719,7 +719,7 @@ namespace ConsoleApp.Form
                                 // ConnectNo ends up as the last station probed, not the first one
                                 // found.
                                 _task.ConnectNo = (ushort)w;
-                                EqAddr = EqAddr.ToUpper();
+                                if (_task.Com.Protocol != ProtocolType._OperatorProtocol) EqAddr = EqAddr.ToUpper();
                                 try
                                 {
                                     eresponse = _task.ACSCom.RWcomm(EqAddr, _task.Protocol.SubCode, _task.Protocol.ReadCode, "0000", "", 1, _task.Protocol.Datanum, _task.Protocol.Bytenum);

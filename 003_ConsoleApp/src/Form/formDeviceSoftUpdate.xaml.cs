@@ -1387,7 +1387,7 @@ namespace ConsoleApp.Form
             {
                 _task.ComPortOpen = false;
                 string eqaddr = _task.Sendcomm.GetEqAddr(_task.FWUpdateSelectInstrumentNo);
-                eqaddr = eqaddr.ToUpper();
+                if (_task.Com.Protocol != ProtocolType._OperatorProtocol) eqaddr = eqaddr.ToUpper();
                 string rtnstr;
                 try
                 {
@@ -1939,7 +1939,7 @@ namespace ConsoleApp.Form
 
                 _task.ComPortOpen = false;
                 eqaddr = _task.Sendcomm.GetEqAddr(_task.FWUpdateSelectInstrumentNo);
-                eqaddr = eqaddr.ToUpper();
+                if (_task.Com.Protocol != ProtocolType._OperatorProtocol) eqaddr = eqaddr.ToUpper();
 
 
                 //送信
