@@ -265,13 +265,9 @@ namespace ConsoleApp
         private void ComApply_Click(object sender, RoutedEventArgs e)
         {
             // The port is changed only offline, as the search and SIF screens do.
-            if (_task.ControlDisplay.OnlineStat == OnlineStatus._Online)
+            if (!_task.ConfirmOffline())
             {
-                if (MessageBox.Show(Properties.Resources.msg185, Properties.Resources.msg000, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
-                {
-                    return;
-                }
-                _task.ChangeOnlineToOffline();
+                return;
             }
             _task.Com.Port = cmbPort.Text;
             _task.Com.Speed = (string)cmbSpeed.SelectedItem;

@@ -753,17 +753,28 @@ namespace ConsoleApp
                 System.Windows.MessageBox.Show(Resources.msg055, Resources.msg000, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
             }
         }
-        public void LoadFile()
+        /// <summary>
+        /// For jobs done offline only: when online, asks to go offline first, as the SIF window
+        /// does. False when the user declines.
+        /// </summary>
+        public bool ConfirmOffline()
         {
-            // The file is read back offline only: when online, the user is asked to go offline
-            // first, as the SIF window does.
             if (ControlDisplay.OnlineStat == OnlineStatus._Online)
             {
                 if (System.Windows.MessageBox.Show(Resources.msg185, Resources.msg000, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                 {
-                    return;
+                    return false;
                 }
                 ChangeOnlineToOffline();
+            }
+            return true;
+        }
+        public void LoadFile()
+        {
+            // The file is read back offline only.
+            if (!ConfirmOffline())
+            {
+                return;
             }
             OpenFileDialog _Dialog = new OpenFileDialog();
             _Dialog.InitialDirectory = SetDataDir;
