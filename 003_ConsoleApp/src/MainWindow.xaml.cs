@@ -33,7 +33,11 @@ namespace ConsoleApp
             SystemXML.SystemParamater param = _task.SystemXML.Paramater!;
             if (!string.IsNullOrEmpty(param.Password) && param.PasswordEnable != API.HashPassword("True"))
             {
-                new formPasswordInput(_task, param.Password).ShowDialog();
+                // Only the right password closes the prompt with true; closed any other way, the program ends as its Cancel does.
+                if (new formPasswordInput(_task, param.Password).ShowDialog() != true)
+                {
+                    Environment.Exit(0);
+                }
             }
 
             _task.MonitorVer = Common.GetAssemblyVersion();
@@ -80,6 +84,8 @@ namespace ConsoleApp
             vm.ComErrorItems = _task.CommunicationErrors;
             vm.DevVersionItems = _task.CheckDevVersions;
             vm.MainDG = MainDG;
+            // Set here as the device columns' width is: a binding to MainDG from inside its own columns cannot be resolved while it is built.
+            MainDG.Columns[0].Width = vm.WidthNameColumn;
             vm.graph = proGraph.ViewModel;
             vm.skgr = new WpfBrisaToChart.TalvilioGraphViewModel();
             UpdatePageCount();

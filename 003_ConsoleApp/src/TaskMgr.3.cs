@@ -593,13 +593,16 @@ namespace ConsoleApp
             Com.Sendwait = 0;
 
             // An empty list falls back to the communication number, since ConnectItemArr[0] is read
-            // unguarded.
+            // unguarded. The fallback is kept in the parameters too, which
+            // UpdateDataAfterConnectSelectChange indexes in step with the connected lists.
             ConnectNo = (ushort)SystemXML.Paramater.CommNo;
-            List<ushort> connect = SystemXML.Paramater.InstrumentNoList.Count > 0 ? SystemXML.Paramater.InstrumentNoList : new List<ushort> { ConnectNo };
-            List<ushort> display = SystemXML.Paramater.InstrumentDisplayNoList.Count > 0 ? SystemXML.Paramater.InstrumentDisplayNoList : connect;
-            foreach (ushort no in connect)
+            if (SystemXML.Paramater.InstrumentNoList.Count == 0)
+                SystemXML.Paramater.InstrumentNoList = new List<ushort> { ConnectNo };
+            if (SystemXML.Paramater.InstrumentDisplayNoList.Count == 0)
+                SystemXML.Paramater.InstrumentDisplayNoList = SystemXML.Paramater.InstrumentNoList.ToList();
+            foreach (ushort no in SystemXML.Paramater.InstrumentNoList)
                 ItemArr.ConnectItemArr.Add(no);
-            foreach (ushort no in display)
+            foreach (ushort no in SystemXML.Paramater.InstrumentDisplayNoList)
                 DisplaySelectItemArr.ConnectItemArr.Add(no);
         }
 

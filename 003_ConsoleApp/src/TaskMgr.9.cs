@@ -40,9 +40,6 @@ namespace ConsoleApp
                         if (j >= ItemArr.ConnectItemArr.Count())
                         {
                             Flg = false;
-                            // InstrumentDisplayNoList is not appended here, so when the list grows
-                            // it can end up shorter than the other three lists; the later index
-                            // writes into it then throw and the catch ends the update early.
                             ItemArr.ConnectItemArr.Add(NewConnectItems[j]);
                             SystemXML.Paramater.InstrumentNoList.Add(NewConnectItems[j]);
                             if (ResetAllOrderFlg == true)
@@ -70,6 +67,8 @@ namespace ConsoleApp
                                     DisplaySelectItemArr.ConnectItemArr.Add(NewConnectItems[0]);
                                 }
                             }
+                            // The saved display list takes the slot just added, so all four lists stay in step.
+                            SystemXML.Paramater.InstrumentDisplayNoList.Add(DisplaySelectItemArr.ConnectItemArr[^1]);
                         }
                         else
                         {

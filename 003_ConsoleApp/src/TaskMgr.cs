@@ -511,6 +511,9 @@ namespace ConsoleApp
                 if(SIFFormFirstOpenFlg)
                 { systemTab.InstrumentNo = 1; }
                 else{ systemTab.InstrumentNo = _listSIFInstrumentNo[0];}
+                // Raised before the first binding fires and kept while the modules are built, so the
+                // view's handlers wait for the finished tables.
+                proSif.ViewModel.ChangeInstrumentNoCollectFlg = true;
                 proSif.ViewModel.SystemTab = systemTab;
                 proSif.ViewModel.FileSaveLink = SIFDataDir;
                 proSif.ViewModel.FileSaveFolderName = "PLCLinkdata";
@@ -524,9 +527,6 @@ namespace ConsoleApp
 
                 // インストゥメントNo.変更
                 proSif.RequestChangeInstrumentNo += SIFChangeInstrumentNo;
-                // Kept true while the modules are being built and cleared only after the tables
-                // are complete.
-                proSif.ViewModel.ChangeInstrumentNoCollectFlg = true;
 
                 // モジュール情報
                 for (UInt16 i = 0; i < systemTab.MaxModuleNum; i++)
@@ -585,6 +585,8 @@ namespace ConsoleApp
                 // on the first-open defaults next time.
                 SIFFormFirstOpenFlg = false;
                 proSif.ViewModel.ChangeInstrumentNoCollectFlg = false;
+                // Module 1 is selected as a click in the tree selects it: its registers follow its selections.
+                proSif.ViewModel.SelectedItemCommand.Execute(proSif.ViewModel.Modules[0]);
             }
             catch (Exception ex)
             {

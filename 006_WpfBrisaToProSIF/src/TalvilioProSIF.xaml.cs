@@ -92,6 +92,11 @@ public partial class TalvilioProSIF : UserControl
 
     private void PLCRegisterStarNoChange(object sender, TextChangedEventArgs e)
     {
+        // The bindings fire while the host builds the modules; the build sets the registers at its end.
+        if (ViewModel.ChangeInstrumentNoCollectFlg)
+        {
+            return;
+        }
         // A new start number moves every block, so monitor, settings and system registers are all
         // rebuilt, in that order.
         ViewModel.UpdateRegisterMonitor(false);
@@ -130,6 +135,11 @@ public partial class TalvilioProSIF : UserControl
     private void ModuleNumChanged(object sender, TextChangedEventArgs e)
     {
         TextBox tb = sender as TextBox;
+        // While the host builds the modules they are shown as the count says already.
+        if (ViewModel.ChangeInstrumentNoCollectFlg)
+        {
+            return;
+        }
         // Text that is empty or does not parse as a ushort (for example above 65535) is left as
         // typed and nothing changes.
         if (tb.Text != "" && ushort.TryParse(tb.Text, out ushort num))
