@@ -237,6 +237,14 @@ namespace ConsoleApp
         {
             _task._formConnectDevicesSelect.UpdateCheckComStatus();
             _task._formConnectDevicesSelect.ShowDialog();
+            ShowConnectedDevices();
+        }
+
+        /// <summary>
+        /// After the connected devices change: the device lists, the page count and the grid from page 1.
+        /// </summary>
+        private void ShowConnectedDevices()
+        {
             vm.UpdateInstrumentNoCmb();
             UpdatePageCount();
             ShowPage(0);
@@ -288,17 +296,20 @@ namespace ConsoleApp
             UpdateDeviceColumns();
         }
 
+        /// <summary>
+        /// Shows the defaults that SaveComPara_SetDefault sets (protocol 0, 9600, 7 data bits, even parity);
+        /// only Apply changes the live settings.
+        /// </summary>
         private void ComDefault_Click(object sender, RoutedEventArgs e)
         {
-            _task.SaveComPara_SetDefault();
-            ShowComSettings();
+            cmbProtocol.SelectedIndex = Array.IndexOf(Protocols, (short)0);
+            cmbSpeed.SelectedItem = "9600";
+            cmbDatabit.SelectedItem = "7";
+            cmbParity.SelectedItem = Parity.Even;
         }
 
-        private void ComBack_Click(object sender, RoutedEventArgs e)
-        {
-            _task.BackToSavedComPara();
-            ShowComSettings();
-        }
+        // Back shows the live settings again.
+        private void ComBack_Click(object sender, RoutedEventArgs e) => ShowComSettings();
 
         // ---- Menu ----
 
@@ -310,9 +321,14 @@ namespace ConsoleApp
 
         private void ComSearch_Click(object sender, RoutedEventArgs e)
         {
+            // The search retunes the port, so it runs offline, as Apply does.
+            if (!_task.ConfirmOffline())
+            {
+                return;
+            }
             _task._formComAutoSearch ??= new formComAutoSearch(_task, vm);
             _task._formComAutoSearch.ShowDialog();
-            UpdateDeviceColumns();
+            ShowConnectedDevices();
         }
 
         private void CopySettings_Click(object sender, RoutedEventArgs e) => new CopySettingsView(_task) { Owner = this }.ShowDialog();
@@ -326,14 +342,10 @@ namespace ConsoleApp
         private void FirmwareUpdate_Click(object sender, RoutedEventArgs e)
         {
             ushort ins = SelectedInstrument();
-            if (_task._formDeviceSoftUpdate == null)
-            {
-                _task._formDeviceSoftUpdate = new formDeviceSoftUpdate(_task, ins);
-            }
-            else
-            {
-                _task._formDeviceSoftUpdate.UpdateFormData(null, false, ins);
-            }
+            _task._formDeviceSoftUpdate ??= new formDeviceSoftUpdate(_task, ins);
+            // The grid's device takes the form's own path for a device change, so every write step goes to it.
+            _task.FWUpdateSelectInstrumentNo = ins;
+            _task._formDeviceSoftUpdate.UpdateDataWhenChangeInstrumentNo(ins);
             _task._formDeviceSoftUpdate.Show();
         }
 

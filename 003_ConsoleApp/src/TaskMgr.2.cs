@@ -295,14 +295,16 @@ namespace ConsoleApp
             // Refreshes only when online, when the device is still connected, and when the form is
             // visible.
             if (ControlDisplay.OnlineStat == OnlineStatus._Online
-                && ItemArr.ConnectItemArr.Contains(instrument)
-                && _formConnectDevicesSelect.Visibility == Visibility.Visible)
+                && ItemArr.ConnectItemArr.Contains(instrument))
             {
-                // Invoke marshals the refresh onto the form's thread and waits for it to finish,
-                // because the status can change off the UI thread.
+                // Invoke marshals the visibility check and the refresh onto the form's thread and
+                // waits for them to finish, because the status can change off the UI thread.
                 _formConnectDevicesSelect.Dispatcher.Invoke(new Action(() =>
                 {
-                    _formConnectDevicesSelect.UpdateCommunicationStatus();
+                    if (_formConnectDevicesSelect.Visibility == Visibility.Visible)
+                    {
+                        _formConnectDevicesSelect.UpdateCommunicationStatus();
+                    }
                 }));
             }
         }

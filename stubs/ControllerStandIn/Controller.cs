@@ -4,7 +4,9 @@
 // reads return what was written, writes store. Frames, checksums and replies are those of
 // VelneRa.STDComm: 0 STX/ETX (ACK/NAK), 1 '%' frames, 2 Modbus ASCII, 3 Modbus RTU.
 // Usage: ControllerStandIn <device path> [ACS2.dat]: with the program's item table, every register
-// starts at that table's default value (column 12), as a controller fresh from the factory would.
+// starts at that table's default value (column 12), as a controller fresh from the factory would, and a
+// write to a word the table marks read-only ("R", column 6) is acknowledged and leaves the word as it
+// was, as a controller takes such a write as a command.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -21,6 +23,8 @@ namespace ControllerStandIn
 
         private static readonly Dictionary<int, int> Registers = new Dictionary<int, int>();
 
+        private static readonly HashSet<int> ReadOnly = new HashSet<int>();
+
         public static void Main(string[] args)
         {
             using SerialPort port = new SerialPort(args[0], 9600, Parity.None, 8, StopBits.One);
@@ -29,7 +33,12 @@ namespace ControllerStandIn
                 foreach (string line in System.IO.File.ReadAllLines(args[1]))
                 {
                     string[] fields = line.Split(',');
-                    Registers[Convert.ToInt32(fields[0].TrimEnd('H'), 16)] = (int)(long.Parse(fields[12]) & 0xFFFF);
+                    int address = Convert.ToInt32(fields[0].TrimEnd('H'), 16);
+                    Registers[address] = (int)(long.Parse(fields[12]) & 0xFFFF);
+                    if (fields[6] == "R")
+                    {
+                        ReadOnly.Add(address);
+                    }
                 }
             }
             port.Encoding = Encoding.Latin1;
@@ -93,7 +102,13 @@ namespace ControllerStandIn
 
         private static string Word(int address) => Registers.TryGetValue(address, out int v) ? v.ToString("X4") : "0000";
 
-        private static void Store(int address, string hex) => Registers[address] = Convert.ToInt32(hex, 16);
+        private static void Store(int address, string hex)
+        {
+            if (!ReadOnly.Contains(address))
+            {
+                Registers[address] = Convert.ToInt32(hex, 16);
+            }
+        }
 
         // STX a s c iiii [nnnn | data] cs ETX; ' ' read, '$' block read (nnnn words), 'P' write, 'T' block write.
         private static string AnswerStx(string req)

@@ -571,8 +571,11 @@ namespace ConsoleApp.Form
                             {
                                 MessageBox.Show(Properties.Resources.msg152, Properties.Resources.msg000, MessageBoxButton.OK);
                                 // Without a license, the found station replaces the first
-                                // monitored entry.
-                                _task.ItemArr.ConnectItemArr[0] = _task.ConnectNo;
+                                // monitored entry, through the connected-device update, so the
+                                // display and saved lists take it too.
+                                List<ushort> found = _task.ItemArr.ConnectItemArr.ToList();
+                                found[0] = _task.ConnectNo;
+                                _task.UpdateDataAfterConnectSelectChange(found, false);
                             }
                             else//全設備搜尋 = 一站搜尋
                             {

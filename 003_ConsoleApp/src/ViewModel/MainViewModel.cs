@@ -1282,7 +1282,7 @@ public partial class MainViewModel: ObservableObject
       _task.ComPortOpen = false;
 
       Ad = _task.Sendcomm.GetEqAddr(InsNo);
-      Ad = Ad.ToUpper();
+      if (_task.Com.Protocol != ProtocolType._OperatorProtocol) Ad = Ad.ToUpper();
 
       // Length + 1 words are written and 2 * (Length + 1) bytes. With Length 0 this gives "0001"
       // and "02".
@@ -1442,7 +1442,7 @@ public partial class MainViewModel: ObservableObject
       _task.ComPortOpen = false;
 
       Ad = _task.Sendcomm.GetEqAddr(InsNo);
-      Ad = Ad.ToUpper();
+      if (_task.Com.Protocol != ProtocolType._OperatorProtocol) Ad = Ad.ToUpper();
 
       string pcno = string.Format("{0:x4}", Length + 1);
       string buyte = string.Format("{0:x2}", 2 * (Length + 1));
@@ -1592,7 +1592,7 @@ public partial class MainViewModel: ObservableObject
       _task.ComPortOpen = false;
 
       Ad = _task.Sendcomm.GetEqAddr(InsNo);
-      Ad = Ad.ToUpper();
+      if (_task.Com.Protocol != ProtocolType._OperatorProtocol) Ad = Ad.ToUpper();
 
       string pcno = string.Format("{0:x4}", Length + 1);
       string buyte = string.Format("{0:x2}", 2 * (Length + 1));
