@@ -1108,7 +1108,7 @@ namespace ConsoleApp
                             return false;//そもそも起動してこない
 
                         case 1:
-                            _task.RunItemArr.RemoveAt(index);
+                            _task.RunItemArr.Remove(ItemArr[index]);
                             if (!bdisplay)
                             {
                                 await Application.Current.Dispatcher.InvokeAsync(() =>

@@ -70,11 +70,7 @@ namespace ConsoleApp
                 _task._formStatusFlag.ViewModel.AddStatusFlgCommand.Execute(new StatusFlag { Flag = _task.ItemCommon[Common.GetDicKey(first, address)] });
             }
 
-            foreach (ushort eq in _task.ItemArr.ConnectItemArr)
-            {
-                _task.UpdateItemCommonOnlineToOffline(eq);
-                _task.UpdateItemCommon(eq, "readall");
-            }
+            PrepareConnectedItems();
 
             vm = new MainViewModel { _task = _task };
             vm.DisplayItems = _task.ControlDisplay;
@@ -227,9 +223,14 @@ namespace ConsoleApp
             {
                 _task.ChangeOnlineToOffline();
             }
-            else if (await _task.Sendcomm.ConnectChkAsync(_task.ItemArr.ConnectItemArr))
+            else
             {
-                _task._formSubDispUPDown.ShowDialog();
+                // Going online works on the devices that pass this check only.
+                _task.RunItemArr.Clear();
+                if (await _task.Sendcomm.ConnectChkAsync(_task.ItemArr.ConnectItemArr))
+                {
+                    _task._formSubDispUPDown.ShowDialog();
+                }
             }
         }
 
@@ -328,7 +329,20 @@ namespace ConsoleApp
             }
             _task._formComAutoSearch ??= new formComAutoSearch(_task, vm);
             _task._formComAutoSearch.ShowDialog();
+            PrepareConnectedItems();
             ShowConnectedDevices();
+        }
+
+        /// <summary>
+        /// Each connected device's items as at start: run state cleared, layout, limits and text from its values.
+        /// </summary>
+        private void PrepareConnectedItems()
+        {
+            foreach (ushort eq in _task.ItemArr.ConnectItemArr)
+            {
+                _task.UpdateItemCommonOnlineToOffline(eq);
+                _task.UpdateItemCommon(eq, "readall");
+            }
         }
 
         private void CopySettings_Click(object sender, RoutedEventArgs e) => new CopySettingsView(_task) { Owner = this }.ShowDialog();
@@ -339,9 +353,11 @@ namespace ConsoleApp
             _task._formWriteItemError.Show();
         }
 
-        private void FirmwareUpdate_Click(object sender, RoutedEventArgs e)
+        private async void FirmwareUpdate_Click(object sender, RoutedEventArgs e)
         {
             ushort ins = SelectedInstrument();
+            // The update runs with regular reading stopped; the form starts it again when it is done.
+            await _task.TaskRegularReadingEnd();
             _task._formDeviceSoftUpdate ??= new formDeviceSoftUpdate(_task, ins);
             // The grid's device takes the form's own path for a device change, so every write step goes to it.
             _task.FWUpdateSelectInstrumentNo = ins;

@@ -358,6 +358,19 @@ namespace ConsoleApp
                     // device that is still present keeps its status.
                     if (!ItemArr.ConnectItemArr.Contains(oldItem))
                     {
+                        // Online, the device leaves the run list too, with regular reading stopped
+                        // around the change as for an added device. The first removal of a change
+                        // stops the reading and, once stopped, prunes every device that left.
+                        if (ControlDisplay.OnlineStat == OnlineStatus._Online && RunItemArr.Contains(oldItem)
+                            && _taskRegularReading?.IsRunning == true)
+                        {
+                            await TaskRegularReadingEnd();
+                            foreach (ushort runItem in RunItemArr.Where(x => !ItemArr.ConnectItemArr.Contains(x)).ToList())
+                            {
+                                RunItemArr.Remove(runItem);
+                            }
+                            TaskRegularReadingStart();
+                        }
                         CommunicationErrors[oldItem].CommErrStat = CommunicationStatus._NoDisplay;
                     }
                 }

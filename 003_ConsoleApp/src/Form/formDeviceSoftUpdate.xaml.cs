@@ -417,6 +417,11 @@ namespace ConsoleApp.Form
                 {
                     e.Cancel = true;
                     this.Visibility = Visibility.Collapsed;//ウィンドウを非表示に
+                    // Regular reading, stopped while the form was open, resumes while still online.
+                    if (_task.ControlDisplay.OnlineStat == OnlineStatus._Online)
+                    {
+                        _task.TaskRegularReadingStart();
+                    }
                     return;
                 }
             }
