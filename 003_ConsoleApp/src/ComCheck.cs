@@ -397,8 +397,8 @@ namespace ConsoleApp
                 }
             }
 
-            // On write failure the stored Value is left untouched and only DisplayValue is rebuilt
-            // from it, so the UI reverts to the last confirmed value. With bReadChk false the
+            // On write failure the stored Value is left untouched and, for the main program's items,
+            // only DisplayValue is rebuilt from it, so the UI reverts to the last confirmed value. With bReadChk false the
             // message box is suppressed.
             if((int)errVal >= 1)
             {
@@ -411,10 +411,14 @@ namespace ConsoleApp
                 _task.ComPortOpen = false;
 
                 //エラーなら変えた値を元に戻す
-                ItemCommonInfo data = new BrisaToDataBase.ItemCommonInfo();
-                data = _task.ItemCommon[Common.GetDicKey(neqNo, address)];//アイテム辞書のキー作成
-                data.DisplayValue = _task.MakeText(data.Instrument, data.Address, data.Value, data.ValueType,
-                                                    data.DecimalPoint, data.ReadWriteProperty);
+                // SIF words are in ItemCommon_SIFAllModule, whose Value a write does not change.
+                if (!SIFFlg)
+                {
+                    ItemCommonInfo data = new BrisaToDataBase.ItemCommonInfo();
+                    data = _task.ItemCommon[Common.GetDicKey(neqNo, address)];//アイテム辞書のキー作成
+                    data.DisplayValue = _task.MakeText(data.Instrument, data.Address, data.Value, data.ValueType,
+                                                        data.DecimalPoint, data.ReadWriteProperty);
+                }
 
                 if (bReadChk)
                 {

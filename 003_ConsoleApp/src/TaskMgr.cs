@@ -724,7 +724,8 @@ namespace ConsoleApp
                 // window's dispatcher.
                 SifForm.Dispatcher.Invoke(new(()=>
                 {
-
+                    // The module's waits are shown on the System tab, which holds module 1's items.
+                    CopySIFWaits(SelectingModuleNo, 0);
                     SifForm.proSif.ViewModel.UpdateItemSelectCommand.Execute(false);
                     SifForm.proSif.ViewModel.UpdateRegisterMonitorCommand.Execute(false);   //上のモジュール監視のチェックボタンを押し
                     SifForm.proSif.ViewModel.UpdateRegisterSetteiCommand.Execute(false);   //中段上のモジュール設定のチェックボタンを押し
@@ -840,6 +841,9 @@ namespace ConsoleApp
                     _writeThreadSIF = null;
                 }
 
+                // The module's block is written with the waits the System tab shows (module 1's items).
+                CopySIFWaits(0, SelectingModuleNo);
+
                 // スレッド設定はここで行う
                 _writeThreadSIF = new TaskWrite(this);
 
@@ -867,6 +871,17 @@ namespace ConsoleApp
             }
         }
 
+        /// <summary>
+        /// Copies the PLC response and start waits (012DH, 012EH) from one module's block to another's.
+        /// </summary>
+        private void CopySIFWaits(ushort fromModule, ushort toModule)
+        {
+            foreach (string address in new[] { "012DH", "012EH" })
+            {
+                ItemCommon_SIFAllModule[Common.GetDicKeySIF(toModule, address)].Value = ItemCommon_SIFAllModule[Common.GetDicKeySIF(fromModule, address)].Value;
+            }
+        }
+
         // 機器に存在しない項目を非選択にする
         private void UnSelectNotExistItem()
         {
@@ -885,7 +900,7 @@ namespace ConsoleApp
             SifForm.Dispatcher.Invoke(new(() =>
             {
                 SifForm.proSif.ViewModel.UpdateRegisterMonitorCommand.Execute(false);   //上のモジュール監視のチェックボタンを押し
-                SifForm.proSif.ViewModel.UpdateRegisterSetteiCommand.Execute(false);   //中段上のモジュール設定のチェックボタンを押し
+                SifForm.proSif.ViewModel.UpdateRegisterSetteiCommand.Execute(true);   //中段上のモジュール設定のチェックボタンを押し
                 SifForm.proSif.ViewModel.UpdateRegisterSystemCommand.Execute(true);   // システムのチェックボタンを押し
             }));
         }
