@@ -70,7 +70,7 @@ namespace ConsoleApp
                 _task._formStatusFlag.ViewModel.AddStatusFlgCommand.Execute(new StatusFlag { Flag = _task.ItemCommon[Common.GetDicKey(first, address)] });
             }
 
-            PrepareConnectedItems();
+            _task.PrepareConnectedItems();
 
             vm = new MainViewModel { _task = _task };
             vm.DisplayItems = _task.ControlDisplay;
@@ -329,20 +329,8 @@ namespace ConsoleApp
             }
             _task._formComAutoSearch ??= new formComAutoSearch(_task, vm);
             _task._formComAutoSearch.ShowDialog();
-            PrepareConnectedItems();
+            _task.PrepareConnectedItems();
             ShowConnectedDevices();
-        }
-
-        /// <summary>
-        /// Each connected device's items as at start: run state cleared, layout, limits and text from its values.
-        /// </summary>
-        private void PrepareConnectedItems()
-        {
-            foreach (ushort eq in _task.ItemArr.ConnectItemArr)
-            {
-                _task.UpdateItemCommonOnlineToOffline(eq);
-                _task.UpdateItemCommon(eq, "readall");
-            }
         }
 
         private void CopySettings_Click(object sender, RoutedEventArgs e) => new CopySettingsView(_task) { Owner = this }.ShowDialog();

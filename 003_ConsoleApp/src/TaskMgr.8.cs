@@ -636,6 +636,15 @@ namespace ConsoleApp
                 CommunicationErrors[eqno].CommErrStat = ItemArr.ConnectItemArr.Contains((ushort)eqno) ? CommunicationStatus._OfflineDisplay : CommunicationStatus._NoDisplay;
             }
             var vis = this._formStatusFlag.Visibility;
+            PrepareConnectedItems();
+        }
+
+        /// <summary>
+        /// Each connected device's items as offline: run state cleared, layout, limits and text from its values.
+        /// The start and the search prepare them the same way.
+        /// </summary>
+        public void PrepareConnectedItems()
+        {
             foreach (ushort eqno in ItemArr.ConnectItemArr.ToList())
             {
                 UpdateItemCommonOnlineToOffline(eqno);
