@@ -238,6 +238,11 @@ namespace ConsoleApp
         {
             _task._formConnectDevicesSelect.UpdateCheckComStatus();
             _task._formConnectDevicesSelect.ShowDialog();
+            // Offline, a device ticked here is prepared as at start; online, its check and upload do that.
+            if (_task.ControlDisplay.OnlineStat == OnlineStatus._Offline)
+            {
+                _task.PrepareConnectedItems();
+            }
             ShowConnectedDevices();
         }
 

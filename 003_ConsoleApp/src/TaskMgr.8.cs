@@ -180,8 +180,11 @@ namespace ConsoleApp
                 // manual control.
                 if (address != "00D1H" && address != "00D2H" && address != "00D0H")
                 {
+                    // Manual control blocks the write the same way, and the edited text goes back too.
                     if (ManualProhibition(new List<ushort> { instrument }))
                     {
+                        ItemCommonInfo _val = ItemCommon[Common.GetDicKey(instrument, address)];
+                        _val.DisplayValue = MakeText(_val.Instrument, _val.Address, _val.Value, _val.ValueType, _val.DecimalPoint, _val.ReadWriteProperty);
                         return;
                     }
                 }

@@ -166,6 +166,12 @@ namespace ConsoleApp
             DPPlace = PointCbx.SelectedIndex;
             // -1でないかを判定する
             if (DPPlace < 0) DPPlace = 0;
+            // A DC input's limits follow the decimal point picked.
+            if (bDC == true)
+            {
+                max = _task.inpSens_DC[1] / Math.Pow(10.0, DPPlace);
+                min = _task.inpSens_DC[0] / Math.Pow(10.0, DPPlace);
+            }
         }
 
         private void NumericOnly(object sender, TextCompositionEventArgs e)

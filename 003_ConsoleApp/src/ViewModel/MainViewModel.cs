@@ -929,6 +929,8 @@ public partial class MainViewModel: ObservableObject
       await _task.TaskRegularReadingEnd();
     }
 
+    // The run list is rebuilt by this check, so only the devices that pass it are uploaded.
+    _task.RunItemArr.Clear();
     if (await _task.Sendcomm.ConnectChkAsync(_task.ItemArr.ConnectItemArr))
     {
       _task._formSubDispUPDown.upload(_task.RunItemArr, true);
@@ -991,6 +993,7 @@ public partial class MainViewModel: ObservableObject
       await _task.TaskRegularReadingEnd();
     }
 
+    _task.RunItemArr.Clear();
     if (await _task.Sendcomm.ConnectChkAsync(_task.ItemArr.ConnectItemArr))
     {
       _task._formSubDispUPDown.download(_task.RunItemArr, true);
