@@ -1122,7 +1122,7 @@ namespace VelneRa
 			bool result;
 			try
 			{
-				result = (mcomm.RtsEnable | mcomm.DtrEnable);
+				result = Enum.IsDefined(typeof(RJCP.IO.Ports.Handshake), Settings.Comm.Handshake);
 			}
 			catch (Exception ex)
 			{

@@ -1254,9 +1254,8 @@ namespace AltaNix
             bool functionReturnValue;
             try
             {
-                // The result depends on the RTS/DTR state of the current port object, not on the
-                // Handshake value just set.
-                functionReturnValue = mcomm.RtsEnable | mcomm.DtrEnable;
+                // The result depends on whether the Handshake value just set is a defined value.
+                functionReturnValue = Enum.IsDefined(typeof(Handshake), Header.STD.Comm.Handshake);
             }
             catch (Exception ex)
             {
@@ -1308,7 +1307,7 @@ namespace AltaNix
                             {
                                 int textlen = 4;                         // データ取り出し文字数
 
-                                LngLen = Strings.Len(StrRecv);            // 文字列長を取り出す
+                                LngLen = Strings.Len(strData);            // 文字列長を取り出す
 
                                 int APos = textlen * (n - 1);             // データ取り出しポインタ
                                 if (APos + textlen > LngLen)
@@ -1316,8 +1315,8 @@ namespace AltaNix
                                 }
                                 else
                                 {
-                                    var tmps = Strings.Mid(StrRecv, 1 + APos, textlen);  // 文字列切出し
-                                    strBf = Strings.Mid(StrRecv, 3, 2) + Strings.Mid(StrRecv, 1, 2);   // 取り出し （MSB - LSB 順へ変換)
+                                    var tmps = Strings.Mid(strData, 1 + APos, textlen);  // 文字列切出し
+                                    strBf = Strings.Mid(tmps, 3, 2) + Strings.Mid(tmps, 1, 2);   // 取り出し （MSB - LSB 順へ変換)
                                 }
                             }
                         }

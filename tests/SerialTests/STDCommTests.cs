@@ -95,6 +95,26 @@ namespace SerialTests
             }
         }
 
+        [Fact]
+        public void HandshakeSettingWithComMsgCheckIsNoFlaggedSetting()
+        {
+            STDComm com = new STDComm();
+            ComEventArgs raised = null;
+            com.ComEvent += (sender, e) => raised = e;
+            com.ComMsgCheck = true;
+            try
+            {
+                com.Port = "COM1";
+                com.Flow = RJCP.IO.Ports.Handshake.None;
+                Assert.False(com.PortOpen());
+                Assert.Equal(1, raised.ErrCode);
+            }
+            finally
+            {
+                com.ComMsgCheck = false;
+            }
+        }
+
         [Theory]
         [InlineData(0, "\u0006!  0010000100020003DE\u0003", 2, "0002", 3)]
         [InlineData(0, "\u0006! !0010000000010000000222\u0003", 2, "00000002", 2)]
