@@ -51,6 +51,17 @@ namespace ConsoleApp
             public POINTAPI Pt;
         }
 
+        [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
+        private struct NativeMSG
+        {
+            public IntPtr HWnd;
+            public uint Msg;
+            public IntPtr WParam;
+            public IntPtr LParam;
+            public uint Time;
+            public POINTAPI Pt;
+        }
+
         #endregion
 
         #region DLL宣言
@@ -79,10 +90,14 @@ namespace ConsoleApp
         private static extern bool ExitWindowsEx(int flag, int reserved);
         [System.Runtime.InteropServices.DllImport("user32.dll", SetLastError = true)]
         private static extern bool PeekMessage(ref MSG lpMsg, int hwnd, int wMsgFilterMin, int wMsgFilterMax, PeekMsgOption wRemoveMsg);
+        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "PeekMessage", SetLastError = true)]
+        private static extern bool PeekMessageNative(ref NativeMSG lpMsg, IntPtr hwnd, int wMsgFilterMin, int wMsgFilterMax, PeekMsgOption wRemoveMsg);
         [System.Runtime.InteropServices.DllImport("user32.dll", SetLastError = true)]
         private static extern bool TranslateMessage(ref MSG lpMsg);
         [System.Runtime.InteropServices.DllImport("user32.dll", SetLastError = true)]
         private static extern int DispatchMessage(ref MSG lpMsg);
+        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "DispatchMessage", SetLastError = true)]
+        private static extern IntPtr DispatchMessageNative(ref NativeMSG lpMsg);
 
         #endregion
 
@@ -137,7 +152,18 @@ namespace ConsoleApp
             int wMsgFilterMax,
             PeekMsgOption wRemoveMsg)
         {
-            return PeekMessage(ref lpMsg, hwnd, wMsgFilterMin, wMsgFilterMax, wRemoveMsg);
+            var nativeMsg = new NativeMSG();
+            bool result = PeekMessageNative(ref nativeMsg, new IntPtr(hwnd), wMsgFilterMin, wMsgFilterMax, wRemoveMsg);
+            if (result)
+            {
+                lpMsg.HWnd = unchecked((int)nativeMsg.HWnd.ToInt64());
+                lpMsg.Msg = unchecked((int)nativeMsg.Msg);
+                lpMsg.WParam = unchecked((int)nativeMsg.WParam.ToInt64());
+                lpMsg.LParam = unchecked((int)nativeMsg.LParam.ToInt64());
+                lpMsg.Time = unchecked((int)nativeMsg.Time);
+                lpMsg.Pt = nativeMsg.Pt;
+            }
+            return result;
         }
 
         /// <summary>
@@ -147,7 +173,16 @@ namespace ConsoleApp
         /// <returns></returns>
         public static int DispatchMessageEx(ref MSG lpMsg)
         {
-            return DispatchMessage(ref lpMsg);
+            var nativeMsg = new NativeMSG
+            {
+                HWnd = new IntPtr(lpMsg.HWnd),
+                Msg = unchecked((uint)lpMsg.Msg),
+                WParam = new IntPtr(lpMsg.WParam),
+                LParam = new IntPtr(lpMsg.LParam),
+                Time = unchecked((uint)lpMsg.Time),
+                Pt = lpMsg.Pt
+            };
+            return unchecked((int)DispatchMessageNative(ref nativeMsg).ToInt64());
         }
 
         /// <summary>
@@ -342,19 +377,19 @@ namespace ConsoleApp
         /// <returns></returns>
         public static string DecToBin(long szValue)
         {
-            string strBin = "0";
+            string strBin = "";
             long wCoefficient = 1;
             long wWork;
 
             wWork = szValue;
             while (wWork > 0)
             {
-                strBin = strBin + ((szValue % 2) * wCoefficient).ToString();
+                strBin = (szValue % 2).ToString() + strBin;
                 wCoefficient = wCoefficient * 10;
                 szValue = szValue / 2;
                 wWork = szValue;
             }
-            return strBin;
+            return strBin.Length > 0 ? strBin : "0";
         }
 
         /// <summary>
@@ -365,16 +400,16 @@ namespace ConsoleApp
         public static long BinToDec(string szValue)
         {
             long wBin;
-            int wCoefficient;
+            long wCoefficient;
             int wCount = 1;
 
             wBin = 0;
             wCoefficient = 1;
 
-            int wStrBin = Convert.ToInt32(szValue);
+            System.Numerics.BigInteger wStrBin = System.Numerics.BigInteger.Parse(szValue);
             while (wStrBin > 0)
             {
-                int wRemainder = wStrBin % 10;
+                int wRemainder = (int)(wStrBin % 10);
                 if (wCount != 1)
                 {
                     wCoefficient = wCoefficient * 2;
