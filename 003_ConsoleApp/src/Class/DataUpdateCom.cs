@@ -235,8 +235,8 @@ namespace ConsoleApp.Class
             }
             if (StrRecv != null && StrRecv.Length >= 6)
             {
-                // The reply must have CR LF at offsets 4 and 5.
-                if (StrRecv.Substring(4, 2) == "\r\n")
+                // The reply must start with the FF header.
+                if (StrRecv.Substring(0, 2) == "FF")
                 {
                     if (n == 0)
                     {
@@ -246,10 +246,10 @@ namespace ConsoleApp.Class
                     }
                     string s = StrRecv.Replace(" ", "");
                     // 受信データ長が足りているか
-                    if (s.Length > n * 4 - 1)
+                    if (s.Length >= n * 4 + 4)
                     {
-                        // Always offset 4 whatever n is; n only controls the length check.
-                        return s.Substring(4, 4);
+                        // Field n starts at offset n * 4.
+                        return s.Substring(n * 4, 4);
                     }
                 }
             }
@@ -395,9 +395,8 @@ namespace ConsoleApp.Class
                             _rxbff.Replace(" ", "");
                             if (_rxbff.Length >= 4 && _rxbff.Substring(0, 2) == "FF")
                             {
-                                // The length byte is parsed as decimal text, so hex digits above 9
-                                // throw and give "".
-                                sendlen = Convert.ToInt32(_rxbff.Substring(2, 2));
+                                // The length byte is parsed as hex text.
+                                sendlen = Convert.ToInt32(_rxbff.Substring(2, 2), 16);
                                 // The frame is complete when the count equals the total bytes
                                 // minus the two header bytes. Example: "FF02AABB" is 4 bytes, and
                                 // 4 − 2 = 2.
