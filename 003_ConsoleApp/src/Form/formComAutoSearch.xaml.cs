@@ -142,10 +142,9 @@ namespace ConsoleApp.Form
             string[] PortSearchSwitch = new string[CheckComPortName.Length];
 
             #region 把上次搜尋到的COM口放在第一個位置優先搜尋
-            // The check uses the port saved in the system settings, but the first slot is filled
-            // from _task.Com.Port. If the two differ, that port is tried first instead. Example:
+            // The check and the first slot both use _task.Com.Port, which is tried first. Example:
             // ports {COM3, COM5} with COM5 last used give {COM5, COM3}.
-            if ((CheckComPortName.Length != 0) && CheckComPortName.Contains(_task.SystemXML.Paramater.CommPort))
+            if ((CheckComPortName.Length != 0) && CheckComPortName.Contains(_task.Com.Port))
             {
                 PortSearchSwitch = new string[CheckComPortName.Length];
 
@@ -499,6 +498,7 @@ namespace ConsoleApp.Form
                     if (_bCancelFlag)
                     {
                         btnSearch.IsEnabled = true;
+                        SearchCancelFlg = true;
                         returnErr = false;
                         return returnErr;
                     }
@@ -629,6 +629,7 @@ namespace ConsoleApp.Form
                     if (_bCancelFlag)
                     {
                         btnSearch.IsEnabled = true;
+                        SearchCancelFlg = true;
                         returnErr = false;
                         return returnErr;
                     }
@@ -698,6 +699,7 @@ namespace ConsoleApp.Form
                                     // A cancel during the scan returns without reporting or
                                     // updating the stations collected so far.
                                     btnSearch.IsEnabled = true;
+                                    SearchCancelFlg = true;
                                     returnErr = false;
                                     return returnErr;
                                 }
