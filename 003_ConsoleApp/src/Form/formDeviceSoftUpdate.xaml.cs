@@ -802,7 +802,7 @@ namespace ConsoleApp.Form
                 _err = Err.No_Response;
                 _err = UpdateStartGouzuSend(_task.Com.Port, true);
                 //20200522ここから
-                if (_err != Err.NoError)
+                if ((_err != Err.NoError) && (_err != Err.GouzuSend_ReSendRequest))
                 {
                     ErrorWriteStepNo = WriteErrorStep._UpdateStartGozuSendStepError;
                     _task.ACSCom.PortClose();
@@ -811,14 +811,13 @@ namespace ConsoleApp.Form
                     return;
                 }
 
-                // UpdateStartGouzuSend returns NoError or a failure code, and failures have
-                // already returned above. So this branch and the one below only run if that return
-                // set changes.
+                // A resend request leads to another try here and, if it is asked for again, to a
+                // last try below.
                 if (_err == Err.GouzuSend_ReSendRequest)
                 {
                     _err = UpdateStartGouzuSend(_task.Com.Port, true);
                     //20200522ここまで
-                    if (_err != Err.NoError)
+                    if ((_err != Err.NoError) && (_err != Err.GouzuSend_ReSendRequest))
                     {
                         ErrorWriteStepNo = WriteErrorStep._UpdateStartGozuSendStepError;
                         _task.ACSCom.PortClose();
@@ -994,6 +993,14 @@ namespace ConsoleApp.Form
             }
             catch (System.Exception ex)
             {
+                try
+                {
+                    OutputMsgBox(Err.Error);
+                }
+                catch
+                {
+                    WritingFlg = false;
+                }
             }
 
         }
@@ -1749,8 +1756,10 @@ namespace ConsoleApp.Form
                 {
                     _task.ComUpdate_ComPortOpen = false;
 
-                    // A resend request is returned to the caller, and SumSend_ReplySts is left
-                    // unchanged on this path.
+                    SumSend_ReplySts = CheckSumSend_ReplyStatus.Other_Error;
+
+                    // A resend request is returned to the caller, and SumSend_ReplySts is set to
+                    // Other_Error on this path.
                     if (rValue == Ecst._ReSendRequest)
                     {
                         //20200522 ここから______________________
@@ -2075,8 +2084,6 @@ namespace ConsoleApp.Form
                         }
                         catch
                         {
-                            ReadFileEndFlag = true;
-                            ReadFileOKFlag = false;
                             cnt = cnt - 1;
                         }
                     }
