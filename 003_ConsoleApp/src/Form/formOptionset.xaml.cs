@@ -82,10 +82,10 @@ namespace ConsoleApp.Form
                 InstrumentNoCbx.Items.Add(Properties.Resources.MainForm_024 + items[i].ToString());
             }
 
-            // The flag stays set while index 0 is selected, so the resulting SelectionChanged does
+            // The flag stays set while this form's device is selected, so the resulting SelectionChanged does
             // not load a second time.
             DataLoadingFlg = true;
-            InstrumentNoCbx.SelectedIndex = 0;
+            InstrumentNoCbx.SelectedItem = Properties.Resources.MainForm_024 + instrument.ToString();
             DataLoadingFlg = false;
 
             // With a license the device selector row is shown. Every group moves down by 43 and
