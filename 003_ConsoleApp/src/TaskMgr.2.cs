@@ -444,7 +444,7 @@ namespace ConsoleApp
                 // The number of instruments shown per branch is min(remaining devices,
                 // DisplayNoSetValue). For example, with 10 connected, a start of 8 and a page size
                 // of 4, this gives 2.
-                ushort remaining = (ushort)(this.ItemArr.ConnectItemArr.Count() - grbDisplayNo);
+                ushort remaining = (ushort)(this.DisplaySelectItemArr.ConnectItemArr.Count() - grbDisplayNo);
                 if (remaining >= DisplayNoSetValue)
                 {
                     grbNo = DisplayNoSetValue;
@@ -773,13 +773,12 @@ namespace ConsoleApp
                         return true;
                     }
 
-                    // The first format that matches wins, so "05:30" reads as 5 h 30 min, which is
-                    // 330. With "hh", hours above 12 do not parse, so such input returns false.
-                    string[] format = { "hh:mm", "mm:ss", "h:m", "m:s", "h:mm", "hh:m", "mm:s", "m:ss" };
-                    if (DateTime.TryParseExact(item.DisplayValue, format, null, DateTimeStyles.None, out DateTime time))
+                    // "05:30" reads as 5 h 30 min, which is 330. The hours may pass 12, as MakeText
+                    // and the keypad show them; the minutes stay below 60.
+                    string[] time = item.DisplayValue.Split(':');
+                    if (time.Length == 2 && uint.TryParse(time[0], out uint hours) && uint.TryParse(time[1], out uint minutes) && minutes < 60)
                     {
-                        valueSet = (time.Hour) * 60 + time.Minute;
-                        valueSet = Math.Round(valueSet, 0);
+                        valueSet = hours * 60 + minutes;
                         return true;
                     }
                     return false;
