@@ -159,6 +159,11 @@ namespace ConsoleApp
             }
             catch (Exception ex)
             {
+                await Application.Current.Dispatcher.InvokeAsync(() =>
+                {
+                    if (_bLoadingDisp)
+                        readDispDlg?.CloseScreen();
+                });
                 MessageBox.Show(ex.Message, MethodBase.GetCurrentMethod().Name);
             }
 
