@@ -183,6 +183,7 @@ namespace ConsoleApp
             catch (Exception ex)
             {
                 SIFReadFlg = false;
+                _bAbort = true;
                 MessageBox.Show(ex.Message, MethodBase.GetCurrentMethod().Name);
             }
 

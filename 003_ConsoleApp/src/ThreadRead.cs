@@ -154,6 +154,14 @@ namespace ConsoleApp
             catch (Exception e)
             {
                 SIFReadFlg = false;
+                _bAbort = true;
+                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    if (_bLoadingDisp && readDispDlg != null)
+                    {
+                        readDispDlg.CloseScreen();
+                    }
+                }));
                 MessageBox.Show(e.Message, MethodBase.GetCurrentMethod().Name);
             }
 
