@@ -163,10 +163,18 @@ namespace ConsoleApp
                             {
                                 int nHexAddr = nHexAddress + j;
                                 string strAddr = string.Format("{0:X4}H", nHexAddr);
-                                // Retry values always come from ItemCommon by instrument key, even
-                                // in SIF mode.
-                                strKeyY = Common.GetDicKey(ch, strAddr);
-                                nData = _task.ItemCommon[strKeyY].Value;
+                                // Retry values come from the same dictionary and key as the block
+                                // write.
+                                if (SIFWriteFlg == false)
+                                {
+                                    strKeyY = Common.GetDicKey(ch, strAddr);
+                                    nData = _task.ItemCommon[strKeyY].Value;
+                                }
+                                else
+                                {
+                                    strKeyY = Common.GetDicKeySIF(_task.SelectingModuleNo, strAddr);
+                                    nData = _task.ItemCommon_SIFAllModule[strKeyY].Value;
+                                }
                                 strKeyP = (API.Right("0000" + API.ConvLongToHex(nData), 4));
                                 _task.ACSCom.TimeOut = 100;
                                 Ecst nRetryRet;
@@ -224,7 +232,10 @@ namespace ConsoleApp
                                     {
                                         // The error window is created lazily and reused while that
                                         // field stays set.
-                                        _task._formWriteItemError = new ConsoleApp.Form.formWriteItemError(_task);
+                                        Application.Current.Dispatcher.Invoke(new Action(() =>
+                                        {
+                                            _task._formWriteItemError = new ConsoleApp.Form.formWriteItemError(_task);
+                                        }));
                                     }
                                     _task._formWriteItemError.Dispatcher.Invoke(new Action(() =>
                                     {
@@ -268,6 +279,13 @@ namespace ConsoleApp
             }
             catch (Exception e)
             {
+                Application.Current.Dispatcher.Invoke(new Action(() =>
+                {
+                    if (_bLoadingDisp && readDispDlg != null)
+                    {
+                        readDispDlg.CloseScreen();
+                    }
+                }));
                 MessageBox.Show(e.Message, MethodBase.GetCurrentMethod().Name);
             }
 
