@@ -333,12 +333,12 @@ public partial class MainViewModel: ObservableObject
     ushort stepNo = (ushort)tmpStepNo;
 
     // WAITアイテムのインセンデックス
-    ushort waitIndex = (ushort)(ProGraphItems[prs].ProComItems[2].ProSteps[stepNo].ItemPara.Value - 1);
+    ushort waitIndex = (ushort)Math.Max(0L, ProGraphItems[prs].ProComItems[2].ProSteps[stepNo].ItemPara.Value - 1);
     MonitorItem.WaitItem = MonitorItem.WaitBlockItem[waitIndex];
     MonitorItem.WaitBlockItemStepNow = ProGraphItems[prs].ProComItems[2].ProSteps[stepNo].ItemPara;
 
     // PIDアイテムのインデックス
-    ushort pidIndex = (ushort)(ProGraphItems[prs].ProComItems[3].ProSteps[stepNo].ItemPara.Value - 1);
+    ushort pidIndex = (ushort)Math.Max(0L, ProGraphItems[prs].ProComItems[3].ProSteps[stepNo].ItemPara.Value - 1);
     MonitorItem.PidItem = MonitorItem.PidBlockItem[pidIndex];
     MonitorItem.PidBlockItemStepNow = ProGraphItems[prs].ProComItems[3].ProSteps[stepNo].ItemPara;
 
@@ -1470,8 +1470,8 @@ public partial class MainViewModel: ObservableObject
     }
     catch (Exception ex)
     {
-      // ProgramClear and ErrorClear return false when an exception occurs. DataClearError returns
-      // true.
+      // ProgramClear, ErrorClear and DataClearError return true when an exception occurs.
+      ErrorFlg = true;
       return ErrorFlg;
     }
 
@@ -1621,6 +1621,7 @@ public partial class MainViewModel: ObservableObject
     }
     catch (Exception ex)
     {
+      ErrorFlg = true;
       return ErrorFlg;
     }
 
@@ -1635,9 +1636,9 @@ public partial class MainViewModel: ObservableObject
   [RelayCommand]
   private async void AllDataReport()
   {
-    // This assumes at least one connected device. It only uses that number as a placeholder,
+    // With no connected device this is 0. It only uses that number as a placeholder,
     // because the all-devices path ignores InsNo.
-    var InsNo = _task.ItemArr.ConnectItemArr[0];
+    var InsNo = _task.ItemArr.ConnectItemArr.FirstOrDefault();
 
     AllDataReportOneDeviceModule(InsNo, true);
   }
@@ -2073,6 +2074,7 @@ public partial class MainViewModel: ObservableObject
               // example, "12.5" with DecimalPoint 1 becomes 125. The range check and the value
               // sent both use this scaled number.
               tmpdbl *= System.Math.Pow(10, item.DecimalPoint);
+              tmpdbl = System.Math.Round(tmpdbl);
 
               if (item.Value != tmpdbl)
               {
@@ -2086,9 +2088,9 @@ public partial class MainViewModel: ObservableObject
                   return;
                 }
 
-                // The cast truncates toward zero. This only matters if the input has more decimals
-                // than DecimalPoint allows: "1.25" with DecimalPoint 1 becomes 12.5, which is sent
-                // as 12.
+                // The scaled value was rounded to the nearest integer, so "0.29" with DecimalPoint 2
+                // is sent as 29, not 28. A half goes to the even side: "1.25" with DecimalPoint 1
+                // becomes 12.5, which is sent as 12.
                 _ = _task.OneItemCommonChange(item.Instrument, item.Address, (long)tmpdbl);
               }
               else if (strTmpdata != item.DisplayValue)
