@@ -334,7 +334,7 @@ namespace ConsoleApp.ViewModel
             // overwritten and the first block is chosen.
             ushort.TryParse(e.ToString(), out E);
             Console.WriteLine(E.ToString());
-            if (WaitBlockItem is not null)
+            if (WaitBlockItem is not null && E < WaitBlockItem.Count)
             {
                 // E is used directly as a zero-based index into the wait block list.
                 WaitItem = WaitBlockItem[E];
@@ -347,7 +347,7 @@ namespace ConsoleApp.ViewModel
             ushort E = 1;
             ushort.TryParse(e.ToString(), out E);
             Console.WriteLine(E.ToString());
-            if (PidBlockItem is not null)
+            if (PidBlockItem is not null && E < PidBlockItem.Count)
             {
                 // E is used directly as a zero-based index into the PID block list.
                 PidItem = PidBlockItem[E];
