@@ -144,12 +144,12 @@ public partial class TalvilioProSIF : UserControl
         if (textbox.Text != "")
         {
             // An out-of-range entry is replaced by the nearest bound instead of being rejected.
-            if (ushort.Parse(textbox.Text) > ViewModel.SystemTab.ModuleNum.MaxValue)
+            if (ParseClamped(textbox.Text) > ViewModel.SystemTab.ModuleNum.MaxValue)
             {
                 ViewModel.SystemTab.ModuleNum.Value = (uint)ViewModel.SystemTab.ModuleNum.MaxValue;
 
             }
-            else if (ushort.Parse(textbox.Text) < ViewModel.SystemTab.ModuleNum.MinValue)
+            else if (ParseClamped(textbox.Text) < ViewModel.SystemTab.ModuleNum.MinValue)
             {
                 ViewModel.SystemTab.ModuleNum.Value = (uint)ViewModel.SystemTab.ModuleNum.MinValue;
             }
@@ -202,7 +202,7 @@ public partial class TalvilioProSIF : UserControl
         {
             // Only the upper bound is enforced here. Unlike the start wait, the response wait has
             // no minimum clamp.
-            if (ushort.Parse(textbox.Text) > ViewModel.SystemTab.PlcResTimeWait.MaxValue)
+            if (ParseClamped(textbox.Text) > ViewModel.SystemTab.PlcResTimeWait.MaxValue)
             {
                 ViewModel.SystemTab.PlcResTimeWait.Value = (uint)ViewModel.SystemTab.PlcResTimeWait.MaxValue;
 
@@ -215,12 +215,12 @@ public partial class TalvilioProSIF : UserControl
         var textbox = sender as TextBox;
         if (textbox.Text != "")
         {
-            if (ushort.Parse(textbox.Text) > ViewModel.SystemTab.PlcStartTimeWait.MaxValue)
+            if (ParseClamped(textbox.Text) > ViewModel.SystemTab.PlcStartTimeWait.MaxValue)
             {
                 ViewModel.SystemTab.PlcStartTimeWait.Value = (uint)ViewModel.SystemTab.PlcStartTimeWait.MaxValue;
 
             }
-            else if (ushort.Parse(textbox.Text) < ViewModel.SystemTab.PlcStartTimeWait.MinValue)
+            else if (ParseClamped(textbox.Text) < ViewModel.SystemTab.PlcStartTimeWait.MinValue)
             {
                 ViewModel.SystemTab.PlcStartTimeWait.Value = (uint)ViewModel.SystemTab.PlcStartTimeWait.MinValue;
             }
@@ -243,6 +243,16 @@ public partial class TalvilioProSIF : UserControl
         eventArgs.ResultOk = true;
 
         OnRequestWriteDevice(eventArgs);
+    }
+
+    /// <summary>
+    /// Reads the whole-number part of the text. Values beyond the 16-bit range become ushort.MaxValue.
+    /// </summary>
+    private static ushort ParseClamped(string text)
+    {
+        var digits = text.Split('.')[0];
+        if (digits == "") return 0;
+        return ushort.TryParse(digits, out ushort value) ? value : ushort.MaxValue;
     }
 
 }
