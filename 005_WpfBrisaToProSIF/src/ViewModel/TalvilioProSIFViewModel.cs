@@ -904,7 +904,7 @@ namespace WpfBrisaToProSIF.ViewModel
                 int _count = _model.Count;
                 if (_count > IndexSelected)
                 {
-                    if (ModuleSelected == null)
+                    if (ModuleSelected == null || !_model.Contains(ModuleSelected))
                     {
                         ModuleSelected = _model[(int)IndexSelected];
                         ModuleSelected.IsSelected = true;
