@@ -1125,9 +1125,9 @@ namespace WpfTenkey
 
             //==================
 
-            if (selectedTextBox.Text.Length > maxLength)
+            if (selectedTextBox.Text.Length > maxLength && (e.Key >= Key.D0 && e.Key <= Key.D9 || e.Key >= Key.NumPad0 && e.Key <= Key.NumPad9 || e.Key >= Key.A && e.Key <= Key.F))
             {
-                // Any selection is deleted before the key is processed. Because maxLength is 0,
+                // Any selection is deleted before a digit or hex letter key is processed. Because maxLength is 0,
                 // this happens whenever the box has text. It lets a full, selected box be retyped,
                 // since the length check in PreviewTextInput then sees the shorter text.
                 if (selectedTextBox.SelectionLength > 0)
@@ -1442,9 +1442,9 @@ namespace WpfTenkey
 
             }
 
-            // double.TryParse follows CurrentCulture, while ApplyCulture changes only the UI
-            // culture.
-            success = double.TryParse(TxtValue, out doubleValue);
+            // The point key always inserts a period, so the invariant culture is tried first.
+            // CurrentCulture is used when that fails.
+            success = double.TryParse(TxtValue, NumberStyles.Float, CultureInfo.InvariantCulture, out doubleValue) || double.TryParse(TxtValue, out doubleValue);
 
             if (success == false)
             {
