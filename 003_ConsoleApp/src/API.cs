@@ -378,14 +378,12 @@ namespace ConsoleApp
         public static string DecToBin(long szValue)
         {
             string strBin = "";
-            long wCoefficient = 1;
             long wWork;
 
             wWork = szValue;
             while (wWork > 0)
             {
                 strBin = (szValue % 2).ToString() + strBin;
-                wCoefficient = wCoefficient * 10;
                 szValue = szValue / 2;
                 wWork = szValue;
             }
