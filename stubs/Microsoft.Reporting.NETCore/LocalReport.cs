@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Reporting.NETCore.LocalReport (the real package is not served here), written
-// from its one caller (003_ConsoleApp MainViewModel.AllDataReportOneDeviceModule): load an RDLC, add
+// from its one caller (ConsoleApp MainViewModel.AllDataReportOneDeviceModule): load an RDLC, add
 // data sources and parameters, Render("PDF"). It draws, on A4 pages through PDFsharp, the body's text
 // boxes one per line, then each table: rows without field references once (repeated on each page),
 // rows with =Fields!X.Value once per data row. Expressions understood: =Parameters!X.Value,

@@ -1,5 +1,5 @@
 // Stand-in for RJCP.IO.Ports (the RJCP.SerialPortStream package is not served here).
-// It holds only the members that VelneRa.STDComm and 003_ConsoleApp call and hands every one on to
+// It holds only the members that VelneRa.STDComm and ConsoleApp call and hands every one on to
 // System.IO.Ports.SerialPort; the enums keep their own values and are mapped, not cast.
 using System;
 using System.Text;
