@@ -89,15 +89,11 @@ namespace ConsoleApp
         [System.Runtime.InteropServices.DllImport("User32.dll", SetLastError = true)]
         private static extern bool ExitWindowsEx(int flag, int reserved);
         [System.Runtime.InteropServices.DllImport("user32.dll", SetLastError = true)]
-        private static extern bool PeekMessage(ref MSG lpMsg, int hwnd, int wMsgFilterMin, int wMsgFilterMax, PeekMsgOption wRemoveMsg);
-        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "PeekMessage", SetLastError = true)]
-        private static extern bool PeekMessageNative(ref NativeMSG lpMsg, IntPtr hwnd, int wMsgFilterMin, int wMsgFilterMax, PeekMsgOption wRemoveMsg);
+        private static extern bool PeekMessage(ref NativeMSG lpMsg, IntPtr hwnd, int wMsgFilterMin, int wMsgFilterMax, PeekMsgOption wRemoveMsg);
         [System.Runtime.InteropServices.DllImport("user32.dll", SetLastError = true)]
         private static extern bool TranslateMessage(ref MSG lpMsg);
         [System.Runtime.InteropServices.DllImport("user32.dll", SetLastError = true)]
-        private static extern int DispatchMessage(ref MSG lpMsg);
-        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "DispatchMessage", SetLastError = true)]
-        private static extern IntPtr DispatchMessageNative(ref NativeMSG lpMsg);
+        private static extern IntPtr DispatchMessage(ref NativeMSG lpMsg);
 
         #endregion
 
@@ -153,7 +149,7 @@ namespace ConsoleApp
             PeekMsgOption wRemoveMsg)
         {
             var nativeMsg = new NativeMSG();
-            bool result = PeekMessageNative(ref nativeMsg, new IntPtr(hwnd), wMsgFilterMin, wMsgFilterMax, wRemoveMsg);
+            bool result = PeekMessage(ref nativeMsg, new IntPtr(hwnd), wMsgFilterMin, wMsgFilterMax, wRemoveMsg);
             if (result)
             {
                 lpMsg.HWnd = unchecked((int)nativeMsg.HWnd.ToInt64());
@@ -182,7 +178,7 @@ namespace ConsoleApp
                 Time = unchecked((uint)lpMsg.Time),
                 Pt = lpMsg.Pt
             };
-            return unchecked((int)DispatchMessageNative(ref nativeMsg).ToInt64());
+            return unchecked((int)DispatchMessage(ref nativeMsg).ToInt64());
         }
 
         /// <summary>
