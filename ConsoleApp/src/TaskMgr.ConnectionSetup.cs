@@ -319,9 +319,9 @@ namespace ConsoleApp
             }
             catch (Exception)
             {
-                // Any exception reports true, which in multi-check mode means failure but in
-                // single-check mode reads as success.
-                Flg = true;
+                // Any exception reports a failure in either mode: true in multi-check mode, false in
+                // single-check mode.
+                Flg = MultiTimeCheckFlg;
                 return Flg;
             }
 
@@ -353,18 +353,18 @@ namespace ConsoleApp
                 {
                     Flg = false;
                 }
-                
-                // If CheckCommunication or the first load throws, this restore is skipped and the
-                // default settings stay active.
-                BackToSavedComPara();
-                Protocol_Update();
-                LoadComSet(Com.Protocol, Com.Port, Com.Speed, Com.Parity, Com.Databit, Com.Stopbit, Com.TimeOut, Com.Sendwait);
-
             }
             catch (Exception)
             {
-                // An exception returns true, the same value as a passing check.
-                Flg = true;
+                // An exception reports a failed check, as CheckCommunication does in each mode.
+                Flg = MuttiCheckFlg;
+            }
+            finally
+            {
+                // The saved settings are restored even when the check or the first load throws.
+                BackToSavedComPara();
+                Protocol_Update();
+                LoadComSet(Com.Protocol, Com.Port, Com.Speed, Com.Parity, Com.Databit, Com.Stopbit, Com.TimeOut, Com.Sendwait);
             }
             return Flg;
         }

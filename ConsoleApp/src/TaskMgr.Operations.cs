@@ -519,7 +519,8 @@ namespace ConsoleApp
         }
         private void _threadRead_OnComplete(object? sender, EventArgs? e)
         {
-            if(_threadRead == null)
+            // A read replaced by a newer one leaves the newer reader and its abort flag alone.
+            if(_threadRead == null || sender != _threadRead)
             {
                 return;
             }
@@ -840,9 +841,9 @@ namespace ConsoleApp
             }
             else if (szRecv.Length >= 4)
             {
-                // Only reached when Length >= 4, so a 4- or 5-character reply makes Substring(4,
-                // 2) throw; the status code is read from the two characters at index 4 and 5.
-                string _Substr = szRecv.Substring(4, 2);
+                // The status code is read from the two characters at index 4 and 5; a 4- or
+                // 5-character reply gives "" or one character, which count as no response.
+                string _Substr = szRecv.Substring(4, Math.Min(2, szRecv.Length - 4));
                 // Status code mapping: "00" is OK, "0F" asks for a resend, "F0" is an error end,
                 // and anything else, blank included, is treated as no response.
                 switch (_Substr)
@@ -912,8 +913,9 @@ namespace ConsoleApp
                 }
             }
             SystemXML.Paramater.MaxConnect = (ushort)ItemArr.ConnectItemArr.ToList().Count;
-            // Takes the first connected unit as CommNo, so an empty search result throws here.
-            SystemXML.Paramater.CommNo = ItemArr.ConnectItemArr[0];
+            // Takes the first connected unit as CommNo; an empty search result leaves CommNo unchanged.
+            if (ItemArr.ConnectItemArr.Count > 0)
+                SystemXML.Paramater.CommNo = ItemArr.ConnectItemArr[0];
         }
         #endregion
     }

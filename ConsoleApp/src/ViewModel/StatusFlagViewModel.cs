@@ -44,8 +44,8 @@ namespace ConsoleApp.ViewModel
             // InvalidCastException here.
             StatusFlag statusFlagItem = (StatusFlag)sender;
             StatusFlagItems.Add(statusFlagItem);
-            // Subscribes to the item's current Flag; only the status window's device combo removes
-            // it when it replaces Flag, so other replacements or clearing the list leave it in place.
+            // Subscribes to the item's current Flag; the status window's device combo removes it
+            // when it replaces Flag, and clearing the list removes it for every item.
             statusFlagItem.Flag.PropertyChanged += Flag_PropertyChanged;
         }
 
@@ -116,6 +116,10 @@ namespace ConsoleApp.ViewModel
         [RelayCommand]
         private void ClearStatusFlg(object sender)
         {
+            foreach (StatusFlag item in StatusFlagItems)
+            {
+                item.Flag.PropertyChanged -= Flag_PropertyChanged;
+            }
             StatusFlagItems.Clear();
         }
     }
